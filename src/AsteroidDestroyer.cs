@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class AsteroidDestroyer : MonoBehaviour
+{
+    Rigidbody _rigidBody;
+    InstanciateAsteroid _instance;
+
+
+    void Start()
+    {
+    }
+
+    private void FixedUpdate()
+    {
+    }
+
+    /// <summary>
+    /// Removes this object, not the asteroid, on its first trigger with an "Asteroid" tag.
+    /// </summary>
+    private void OnTriggerEnter(Collider hit)
+    {
+        if (hit.tag == "Asteroid")
+        {
+            Destroy(gameObject);
+        }
+    }
+    public void DestroyAsteroid()
+    {
+        Destroy(gameObject);
+       
+    }
+}

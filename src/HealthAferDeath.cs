@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// Start and Update are both empty, so this component does nothing.
+/// </summary>
+public class HealthAferDeath : MonoBehaviour
+{
+
+    // Use this for initialization
+    void Start()
+    {
+       
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    
+}
