@@ -20,7 +20,7 @@ public class Admob : MonoBehaviour {
 
     private void RequestInterstitial()
     {
-        if(!IxlaRex.statePurchaseVesionProBool)
+        if(!PurchaseEric.statePurchaseVesionProBool)
         {
             AdmobPlugin.LoadInterstitialAd(Application_Code,MY_INTERSTISIALS_AD_UNIT_ID);
         }
@@ -34,7 +34,7 @@ public class Admob : MonoBehaviour {
         // sixth end of game is skipped.
         if(counterShowAds_endGame < 5){
             counterShowAds_endGame ++;
-            if(!IxlaRex.statePurchaseVesionProBool)
+            if(!PurchaseEric.statePurchaseVesionProBool)
             {
                 AdmobPlugin.ShowInterstitialAd();
                 Analytics.SetEventAnalytics(Analytics.Event.Ad_displayed);
@@ -55,7 +55,7 @@ public class Admob : MonoBehaviour {
     {
         counterShowAds_music ++;
         if( counterShowAds_music> 0 && counterShowAds_music < 5){
-            if(!IxlaRex.statePurchaseVesionProBool)
+            if(!PurchaseEric.statePurchaseVesionProBool)
             {
                 AdmobPlugin.ShowInterstitialAd();
                 Analytics.SetEventAnalytics(Analytics.Event.Ad_displayed);

@@ -56,11 +56,11 @@ public class ControlModeVR : MonoBehaviour {
 
         if (!InputByNetwork) {
 
-            InputPlugAcc.x = -PluginElteBex.accel.x;
-            InputPlugAcc.y = PluginElteBex.accel.y;
-            InputPlugAcc.z = PluginElteBex.accel.z;
+            InputPlugAcc.x = -PluginAndroidEric.accel.x;
+            InputPlugAcc.y = PluginAndroidEric.accel.y;
+            InputPlugAcc.z = PluginAndroidEric.accel.z;
 
-            InputPlugGyro = PluginElteBex.GyroXYZ;
+            InputPlugGyro = PluginAndroidEric.GyroXYZ;
 
         } else {
 

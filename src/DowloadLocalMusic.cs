@@ -267,7 +267,7 @@ public class DowloadLocalMusic : MonoBehaviour
         {
             Debug.Log("SetMusicToAudioSource");
             //purchase pro
-            if (PurchaseDorbenix.statePurchaseVesionProBool)
+            if (PurchaseEric.statePurchaseVesionProBool)
             {
                 Debug.Log("SetMusicToAudioSource " + idMusic);
                 GoDownloadText.SetActive(true);
@@ -278,7 +278,7 @@ public class DowloadLocalMusic : MonoBehaviour
                 // Android plugin, in addition to the WWW load in Player.
                 if (idMusic > music.GetStartItemTreatedByPlugin())
                 {
-                    PluginAndroidDorbenix.LoadAudioFile(musicDir[idMusic]);	// plugin android
+                    PluginAndroidEric.LoadAudioFile(musicDir[idMusic]);	// plugin android
                 }
             }
             else
@@ -292,7 +292,7 @@ public class DowloadLocalMusic : MonoBehaviour
                 }
                 else
                 {
-                    PurchaseDorbenix.Instance().PurchaseVersionPro();
+                    PurchaseEric.Instance().PurchaseVersionPro();
                 }
             }
         }
@@ -504,21 +504,21 @@ public class DowloadLocalMusic : MonoBehaviour
             }
             else
             { //Android
-                if (PluginAndroidDorbenix.GetPlugin().Call<bool>("DoyouHavePermission"))
+                if (PluginAndroidEric.GetPlugin().Call<bool>("DoyouHavePermission"))
                 {
-                    PluginAndroidDorbenix.GetPlugin().Call("getSongListFromStorage");
-                    int count = PluginAndroidDorbenix.GetPlugin().Call<int>("Getcount");
+                    PluginAndroidEric.GetPlugin().Call("getSongListFromStorage");
+                    int count = PluginAndroidEric.GetPlugin().Call<int>("Getcount");
                     string[] MusicPathDeviceArray = new string[count];
                     for (int i = 0; i < count; i++)
                     {
                             // Only entries the plugin reports as "audio/mpeg" are listed, so
                             // non-MP3 files never enter the list.
-                            if (PluginAndroidDorbenix.GetPlugin().Call<string>("GetFormat", i) == "audio/mpeg")
+                            if (PluginAndroidEric.GetPlugin().Call<string>("GetFormat", i) == "audio/mpeg")
                             {
-                                MusicPathDeviceArray[i] = PluginAndroidDorbenix.GetPlugin().Call<string>("GetPath", i);
-                                musicDir.Add("file:///" + PluginAndroidDorbenix.GetPlugin().Call<string>("GetPath", i));
-                                musicName.Add(PluginAndroidDorbenix.GetPlugin().Call<string>("GetTitle", i));
-                                artistName.Add(PluginAndroidDorbenix.GetPlugin().Call<string>("GetArtist", i));
+                                MusicPathDeviceArray[i] = PluginAndroidEric.GetPlugin().Call<string>("GetPath", i);
+                                musicDir.Add("file:///" + PluginAndroidEric.GetPlugin().Call<string>("GetPath", i));
+                                musicName.Add(PluginAndroidEric.GetPlugin().Call<string>("GetTitle", i));
+                                artistName.Add(PluginAndroidEric.GetPlugin().Call<string>("GetArtist", i));
                                 numberMusic++;
                                 numberMusicDevice++;
                             }
@@ -559,7 +559,7 @@ public class DowloadLocalMusic : MonoBehaviour
     {
         if (SelectPlatform.IsMobilePlatForm())
         {
-            if (PluginAndroidDorbenix.GetPlugin().Call<bool>("DoyouHavePermission"))
+            if (PluginAndroidEric.GetPlugin().Call<bool>("DoyouHavePermission"))
             {
                 DisplayPlayListSubFunction();
             }
@@ -623,7 +623,7 @@ public class DowloadLocalMusic : MonoBehaviour
         {
             playlistmusic.AddInstancePlayList(musicName[i], artistName[i]);
         }
-        if (!PurchaseDorbenix.statePurchaseVesionProBool)
+        if (!PurchaseEric.statePurchaseVesionProBool)
         {
             playlistmusic.gameObject.BroadcastMessage("EnableLock", (object)numberLockMusic);
         }

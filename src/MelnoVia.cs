@@ -24,7 +24,7 @@ public class MelnoVia : MonoBehaviour {
     ftp ftpClient;
 
     void Awake () {
-
+        Init();
     }
     void Init () {
         isUploading = false;
@@ -41,6 +41,8 @@ public class MelnoVia : MonoBehaviour {
                 PlayerPrefs.SetInt("randomName",randomName);
             }
             pathDataUserDivice = Application.persistentDataPath.ToString();
+            // The server address and login are settings (GAME_FTP, GAME_FTP_USER, GAME_FTP_PASSWORD).
+            ftpClient = new ftp(Environment.GetEnvironmentVariable("GAME_FTP"), Environment.GetEnvironmentVariable("GAME_FTP_USER"), Environment.GetEnvironmentVariable("GAME_FTP_PASSWORD"));
             //CreateDataFoldersOnFTPserver
             simpleDirectoryListing = ftpClient.directoryListSimple("/analytics_users");
 
@@ -97,7 +99,11 @@ public class MelnoVia : MonoBehaviour {
 
      public void UpdateDataOnServer()
      {
-
+         // The upload runs in another thread; isUploading stays true until it is done.
+         if(!isUploading){
+             isUploading = true;
+             new System.Threading.Thread(UpdateDataOnServerI).Start();
+         }
      }
      void UpdateDataOnServerI()
      {
@@ -116,14 +122,22 @@ public class MelnoVia : MonoBehaviour {
                  ftpClient.upload(date+"/user" + randomName.ToString() +  ".csv" ,Application.persistentDataPath.ToString()+ "/user"+ randomName.ToString() +".csv");
 
              }catch{}
+             isUploading = false;
      }
+     // Each line is one action slot and each load adds a column: the action takes the "-" of this
+     // load's column on the current line.
      public void AddAction(string actionName)
      {
-
+         if(currentNumberAction < actionMax){
+             dataUser[currentNumberAction] = dataUser[currentNumberAction].Substring(0, dataUser[currentNumberAction].Length - 1) + actionName;
+             currentNumberAction++;
+         }
      }
 
+    // Leaves the current line's "-" and goes on to the next line.
     public void JumbOneActionLine()
     {
+        currentNumberAction++;
     }
 
 }

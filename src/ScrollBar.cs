@@ -47,6 +47,8 @@ public class ScrollBar : MonoBehaviour {
 				isScrollingOverScroll = true;
 			MoveScrolBar();
 		}
+		if (Input.GetMouseButtonUp (0))
+			GetMouseButtonUp ();
 	}
 
 	void LateUpdate ()
@@ -161,7 +163,7 @@ public class ScrollBar : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Called from outside when the press ends; clears every drag state.
+	/// Called from Update when the press ends; clears every drag state.
 	/// </summary>
 	public void GetMouseButtonUp () 
 	{

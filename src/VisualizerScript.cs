@@ -52,6 +52,7 @@ public class VisualizerScript : MonoBehaviour {
 
     public void SetEnableVisulaizer(bool state)
     {
+        musicIsPlaying = state;
     }
 
     // Update is called once per frame

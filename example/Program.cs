@@ -1,0 +1,104 @@
+// The host's part: builds the scene, runs the frame loop at a fixed step, takes the player's input as typed commands and prints the screen.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public static class Program
+{
+    public static void Main()
+    {
+        Host host = new Host();
+        string line;
+        while (!UnityEngine.Application.quitting && (line = Console.ReadLine()) != null)
+        {
+            string output = host.Command(line);
+            if (output == null) break;
+            if (output.Length > 0) Console.Write(output);
+        }
+    }
+}
+
+public class Host
+{
+    public const float Step = 1f / 60f;
+
+    // Settings come from the environment: GAME_DATA (the data folder), and http_proxy for the music server.
+    public Host()
+    {
+        string data = Environment.GetEnvironmentVariable("GAME_DATA");
+        if (!string.IsNullOrEmpty(data)) UnityEngine.Application.persistentDataPath = data;
+        SceneManager.scenes["Game"] = () => Scene.Build(false);
+        SceneManager.scenes["GameVR"] = () => Scene.Build(true);
+        SceneManager.LoadNow("Game");
+        Frames(1);
+    }
+
+    public void Frames(int count)
+    {
+        for (int i = 0; i < count && !UnityEngine.Application.quitting; i++) EngineLoop.Step(Step);
+    }
+
+    public void Wait(float seconds) { Frames(Math.Max(1, (int)Math.Round(seconds / Step))); }
+
+    // One command a line; null ends the run.
+    public string Command(string line)
+    {
+        string[] words = line.Trim().Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0) return "";
+        string arg = words.Length > 1 ? words[1] : "";
+        switch (words[0])
+        {
+            case "wait": Wait(F(arg)); return "";
+            case "screen": return Screen();
+            case "click": return Click(arg);
+            case "key": Input.PressKey(arg); Frames(1); return "";
+            case "tilt":
+                string[] v = arg.Split(' ');
+                Input.acceleration = new Vector3(F(v[0]), F(v[1]), F(v[2]));
+                Frames(1);
+                return "";
+            case "quit": return null;
+            default: return "unknown command: " + words[0] + "\n";
+        }
+    }
+
+    static float F(string s) { return float.Parse(s, System.Globalization.CultureInfo.InvariantCulture); }
+
+    // Presses and releases the pointer over the named object, through the first camera whose ray reaches it.
+    public string Click(string name)
+    {
+        GameObject target = GameObject.Find(name);
+        if (target == null) return "no active object named " + name + "\n";
+        foreach (GameObject go in new List<GameObject>(EngineLoop.AllObjects))
+        {
+            Camera cam = go.GetComponent<Camera>();
+            if (cam == null || !go.activeInHierarchy) continue;
+            Vector3 point = cam.WorldToScreenPoint(target.transform.position);
+            if (point.z <= 0 || point.x < 0 || point.y < 0 || point.x > UnityEngine.Screen.width || point.y > UnityEngine.Screen.height
+                || !Physics.Raycast(cam.ScreenPointToRay(point), out RaycastHit hit) || hit.transform != target.transform) continue;
+            Input.mousePosition = new Vector3(point.x, point.y, 0);
+            Input.SetMouseButton(0, true);
+            Frames(1);
+            Input.SetMouseButton(0, false);
+            Frames(1);
+            return "";
+        }
+        return "nothing reaches " + name + "\n";
+    }
+
+    public string Screen()
+    {
+        StringBuilder text = new StringBuilder();
+        text.AppendLine("--- time " + Time.time.ToString("0.0"));
+        foreach (GameObject go in new List<GameObject>(EngineLoop.AllObjects))
+        {
+            TextMesh mesh = go.GetComponent<TextMesh>();
+            if (mesh != null && go.activeInHierarchy && !string.IsNullOrEmpty(mesh.text))
+                text.AppendLine(go.name + ": " + mesh.text.Replace("\n", " / "));
+        }
+        return text.ToString();
+    }
+}

@@ -1,0 +1,33 @@
+using UnityEngine;
+
+/// <summary>
+/// The rate-this-app popup. rateText (a child TextMesh, so this object stays findable) shows
+/// the localized sentence set by InitLanguage until the next press.
+/// </summary>
+public class RatingApp : MonoBehaviour {
+
+	public TextMesh rateText;
+	private string textRate = string.Empty;
+	private Menu menu;
+
+	void Start () {
+		menu = GameObject.FindGameObjectWithTag ("Menu").GetComponent<Menu> ();
+		rateText.gameObject.SetActive (false);
+	}
+
+	public void SetRateText (string text) {
+		textRate = text;
+	}
+
+	public void RateDialogPopUp () {
+		rateText.text = textRate;
+		rateText.gameObject.SetActive (true);
+	}
+
+	void Update () {
+		// any press closes the popup
+		if (rateText.gameObject.activeSelf && menu.InputBoutonsDown ()) {
+			rateText.gameObject.SetActive (false);
+		}
+	}
+}

@@ -1,0 +1,71 @@
+// Stand-in for Unity's engine (UnityEngine): Mathf, computed for real.
+namespace UnityEngine
+{
+    public static class Mathf
+    {
+        public const float PI = (float)System.Math.PI;
+        public const float Infinity = float.PositiveInfinity;
+        public static readonly float Epsilon = float.Epsilon;
+        public const float Deg2Rad = PI / 180f;
+        public const float Rad2Deg = 180f / PI;
+
+        public static float Abs(float f) => System.Math.Abs(f);
+        public static int Abs(int i) => System.Math.Abs(i);
+        public static float Acos(float f) => (float)System.Math.Acos(f);
+        public static float Asin(float f) => (float)System.Math.Asin(f);
+        public static float Atan2(float y, float x) => (float)System.Math.Atan2(y, x);
+        public static float Sin(float f) => (float)System.Math.Sin(f);
+        public static float Cos(float f) => (float)System.Math.Cos(f);
+        public static float Tan(float f) => (float)System.Math.Tan(f);
+        public static float Sqrt(float f) => (float)System.Math.Sqrt(f);
+        public static float Pow(float f, float p) => (float)System.Math.Pow(f, p);
+        public static float Exp(float p) => (float)System.Math.Exp(p);
+        public static float Log(float f) => (float)System.Math.Log(f);
+        public static float Log10(float f) => (float)System.Math.Log10(f);
+
+        public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
+        public static int Clamp(int value, int min, int max) => value < min ? min : value > max ? max : value;
+        public static float Clamp01(float value) => Clamp(value, 0f, 1f);
+
+        public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
+        public static float LerpUnclamped(float a, float b, float t) => a + (b - a) * t;
+        public static float InverseLerp(float a, float b, float value) => a != b ? Clamp01((value - a) / (b - a)) : 0f;
+        public static float SmoothStep(float from, float to, float t)
+        {
+            t = Clamp01(t);
+            t = -2f * t * t * t + 3f * t * t;
+            return to * t + from * (1f - t);
+        }
+
+        public static float Max(float a, float b) => a > b ? a : b;
+        public static int Max(int a, int b) => a > b ? a : b;
+        public static float Max(params float[] values)
+        {
+            if (values.Length == 0) return 0f;
+            float m = values[0];
+            for (int i = 1; i < values.Length; i++) if (values[i] > m) m = values[i];
+            return m;
+        }
+        public static float Min(float a, float b) => a < b ? a : b;
+        public static int Min(int a, int b) => a < b ? a : b;
+
+        public static float Floor(float f) => (float)System.Math.Floor(f);
+        public static float Ceil(float f) => (float)System.Math.Ceiling(f);
+        public static float Round(float f) => (float)System.Math.Round(f); // banker's rounding, as Unity
+        public static int FloorToInt(float f) => (int)System.Math.Floor(f);
+        public static int CeilToInt(float f) => (int)System.Math.Ceiling(f);
+        public static int RoundToInt(float f) => (int)System.Math.Round(f);
+        public static float Sign(float f) => f >= 0f ? 1f : -1f;
+
+        public static float Repeat(float t, float length) => Clamp(t - Floor(t / length) * length, 0f, length);
+        public static float PingPong(float t, float length)
+        {
+            t = Repeat(t, length * 2f);
+            return length - Abs(t - length);
+        }
+        public static float MoveTowards(float current, float target, float maxDelta) =>
+            Abs(target - current) <= maxDelta ? target : current + Sign(target - current) * maxDelta;
+        public static bool Approximately(float a, float b) =>
+            Abs(b - a) < Max(1e-6f * Max(Abs(a), Abs(b)), Epsilon * 8f);
+    }
+}
