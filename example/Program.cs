@@ -93,6 +93,12 @@ public class Host
     {
         StringBuilder text = new StringBuilder();
         text.AppendLine("--- time " + Time.time.ToString("0.0"));
+        GameObject menu = GameObject.FindGameObjectWithTag("Menu"), health = GameObject.FindGameObjectWithTag("Health");
+        GameObject story = GameObject.Find("Story"), score = GameObject.FindGameObjectWithTag("Score");
+        if (menu != null) text.AppendLine("state: " + menu.GetComponent<Menu>()._stateGame);
+        if (score != null) text.AppendLine("score: " + (int)score.GetComponent<Score>().scoreCurrent);
+        if (story != null) text.AppendLine("level: " + story.GetComponent<Story>().GetNumberLevel());
+        if (health != null) text.AppendLine("lives: " + health.GetComponent<LifeAfterDeath>().GetCurrentLife());
         foreach (GameObject go in new List<GameObject>(EngineLoop.AllObjects))
         {
             TextMesh mesh = go.GetComponent<TextMesh>();

@@ -9,13 +9,10 @@ public static partial class Scene
     // The 2D menu and the playlist sit far from the game world, each in front of its own camera.
     public static readonly Vector3 MenuOrigin = new Vector3(0, -10000, 0), ListOrigin = new Vector3(0, -20000, 0);
     static int slot;
-    static GameObject templates;
 
     public static void Build(bool vr)
     {
         slot = 0;
-        templates = Obj("Prefabs");
-        templates.SetActive(false);
 
         GameObject ui = Obj("Menu2D");
         ui.transform.position = MenuOrigin;
@@ -29,6 +26,10 @@ public static partial class Scene
         Cameras(vr);
         Menu menu = BuildMenu(ui, glitch, vr);
         World(ui);
+        Asteroids();
+        Ship();
+        MusicList();
+        Screens(ui, vr);
         Audio();
         BuildStory(ui);
         BuildScore(ui);
@@ -109,7 +110,7 @@ public static partial class Scene
         menu.backGroundBlack = Obj("BackGroundBlack", "Untagged", ui);
         menu.backGroundBlackMenu = Obj("BackGroundBlackMenu", "Untagged", ui);
         menu.tutoSelectMusic = Text("TutoSelectMusic", ui);
-        menu.nameText = Add<TextMesh>(Text("NameText", ui));
+        menu.nameText = Mesh("NameText", ui);
         menu.textAbout = Obj("TextAbout", "Untagged", ui);
         menu.matFade = new Material();
         menu.spaceShip = Obj("SpaceShipMenu");
@@ -179,11 +180,11 @@ public static partial class Scene
         w.speedWall_RightLeft = 10;
 
         GameObject destroyer = Obj("Destroyer");
-        destroyer.transform.position = new Vector3(0, 0, -60);
+        destroyer.transform.position = new Vector3(0, 0, -300);
         Add<Destroyer>(destroyer);
         BoxCollider dc = Add<BoxCollider>(destroyer);
         dc.isTrigger = true;
-        dc.size = new Vector3(2000, 2000, 10);
+        dc.size = new Vector3(100000, 100000, 200);
         Add<Rigidbody>(destroyer);
 
         GameObject skyRoot = Obj("SkyStage");
@@ -221,6 +222,162 @@ public static partial class Scene
         vs.visualizerSimples = 4;
         for (int i = 0; i < 4; i++) Add<VisualizerObject>(Obj("Bar" + i, "Untagged", visualizer));
         visualizerRef = vs;
+    }
+
+    // --- the asteroid spawner, its container and prefabs, the sky stage's side walls
+    static void Asteroids()
+    {
+        GameObject go = Obj("Instantiate", "Instantiate");
+        InstanciateAsteroid instance = Add<InstanciateAsteroid>(go);
+        Add<InstanceAsteoroidOther>(go);
+        instance.cam = gameCam;
+        instance.cam2 = gameCam2;
+        instance.Wall = new GameObject[3];
+        for (int i = 0; i < 3; i++)
+        {
+            instance.Wall[i] = Obj("TunnelWall" + i);
+            Add<MeshRenderer>(instance.Wall[i]);
+            Add<PlanarRealtimeReflection>(instance.Wall[i]);
+        }
+        instance.matWall = new[] { new Material(), new Material() };
+        instance.asteroidLateral = new[] { Lateral("AsteroidLateral0", null), Lateral("AsteroidLateral1", null) };
+        instance.asteroidL = new[] { Lateral("SkyWall0", skyRef.transform.parent.gameObject), Lateral("SkyWall1", skyRef.transform.parent.gameObject) };
+        foreach (GameObject wall in instance.asteroidL) { wall.transform.position = new Vector3(0, 0, 10000); wall.SetActive(false); }
+        instance.particle = Add<ParticleSystem>(Obj("InstanceParticle", "Untagged", go));
+        instance.instancePosZ = 5000;
+
+        GameObject container = Template("containAsteroid");
+        container.transform.localScale = new Vector3(130, 130, 130);
+        Add<ContainAsteroid>(container).MovingNoScaleing = true;
+        Add<Rigidbody>(container);
+        instance.containAsteroid = container;
+        instance.asteroidVertical = AsteroidTemplate("AsteroidVertical", true);
+        instance.asteroidOtherVertical = new[] { AsteroidTemplate("AsteroidOtherVertical0", true), AsteroidTemplate("AsteroidOtherVertical1", true), AsteroidTemplate("AsteroidOtherVertical2", true) };
+        instance.asteroidHorizontal = AsteroidTemplate("AsteroidHorizontal", false);
+        instance.asteroidOblique = AsteroidTemplate("AsteroidOblique", false);
+        instance.asteroidRond = AsteroidTemplate("AsteroidRond", false);
+        instance.asteroidCube = AsteroidTemplate("AsteroidCube", false);
+        instance.asteroidSlower = PowerUp<AsteroidSlower>("AsteroidSlower");
+        instance.asteroidShield = PowerUp<AsteroidShield>("AsteroidShield");
+        instance.asteroidDestroyer = PowerUp<AsteroidDestroyer>("AsteroidDestroyer");
+
+        Add<LateralV2>(Obj("LateralV2", "LateralV2")).distanceGetOut = 15000;
+        LateralV3 v3 = Add<LateralV3>(Obj("LateralV3", "LateralV3"));
+        v3.asteroidLateralV3 = Template("AsteroidLateralV3");
+        v3.asteroidLateralV3.tag = "AsteroidLateralV3";
+        Add<BoxCollider>(v3.asteroidLateralV3).isTrigger = true;
+        v3.timeInstance = 0.5f;
+        v3.distanceX = 300;
+        GameObject lightning = Template("Lightning");
+        Add<Lightning>(lightning);
+        skyRef.GetComponent<Clouds>().PrefabLightning = lightning;
+    }
+
+    // --- the ship and its lives
+    static void Ship()
+    {
+        GameObject go = Obj("Player", "Player");
+        Player player = Add<Player>(go);
+        player.transCam = mainCam.transform;
+        ControlCamsVR vr = mainCam.GetComponent<ControlCamsVR>();
+        vr.TL = gameCam.transform;
+        vr.TR = gameCam2.transform;
+
+        GameObject health = Obj("Health", "Health");
+        Add<ProgressBarLife>(health);
+        Add<LifeAfterDeath>(health);
+    }
+
+    // --- the music list, in front of its own camera, and the daily songs' list
+    static void MusicList()
+    {
+        GameObject root = Obj("PlayListMusic");
+        root.transform.position = ListOrigin;
+        PlaylistMusic list = Add<PlaylistMusic>(root);
+        list.camPlaylist = Obj("CameraPlaylist", "Untagged", root);
+        list.camPlaylist.transform.localPosition = new Vector3(0, 0, -10);
+        Add<Camera>(list.camPlaylist);
+        list.camPlaylist.SetActive(false);
+        list.containt = Obj("Containt", "Untagged", root);
+        list.containt.transform.localPosition = new Vector3(0, 5, 0);
+        list.containt.SetActive(false);
+        GameObject bar = Obj("scrollbar", "Untagged", root);
+        bar.transform.localPosition = new Vector3(8, 2, 0);
+        Add<BoxCollider>(bar).size = new Vector3(0.5f, 0.5f, 0.2f);
+        list.scrollBar = Add<ScrollBar>(bar);
+
+        list.prefabItemMusic = Template("ItemMusic");
+        list.prefabItemMusic.tag = "ItemMusic";
+        Add<TextMesh>(list.prefabItemMusic);
+        Add<BoxCollider>(list.prefabItemMusic).size = new Vector3(8, 0.45f, 0.2f);
+        ItemMusicMP3 item = Add<ItemMusicMP3>(list.prefabItemMusic);
+        item.iconNewSong = Obj("IconNew", "Untagged", list.prefabItemMusic);
+        item.iconLock = Obj("IconLock", "Untagged", list.prefabItemMusic);
+        item.iconLock.SetActive(false);
+        list.prefabTextMusic = Template("TextMusic");
+        Add<TextMesh>(list.prefabTextMusic);
+        list.prefabButtonBack = Template("ButtonBack");
+        list.prefabButtonBack.tag = "Button";
+        Add<TextMesh>(list.prefabButtonBack).text = "BACK";
+        Add<BoxCollider>(list.prefabButtonBack).size = new Vector3(8, 0.45f, 0.2f);
+
+        Add<FTPClient>(Obj("FTPClient"));
+    }
+
+    // --- the screens that Menu opens: the name keyboard, the rate dialog, the about texts, the scene switch
+    static void Screens(GameObject ui, bool vr)
+    {
+        Menu menu = FindMenu();
+        menu.keyBoard = Obj("KeyBoard", "KeyBoard", ui);
+        Add<Keyboard>(menu.keyBoard);
+        foreach (char c in "ABCDEFGHIJKLMNOPQRSTUVWXYZ") Button("Key" + c, menu.keyBoard);
+        Button("KeyDelete", menu.keyBoard);
+        Button("KeyValidate", menu.keyBoard);
+
+        GameObject rate = Obj("RateDialogPopUp", "Untagged", ui);
+        Add<RatingApp>(rate).rateText = Mesh("RateText", rate);
+        Add<InitLanguage>(rate).typeText = InitLanguage.TypeText.RatingApp;
+        Add<GestionAbout>(menu.textAbout);
+        Add<LoadingLevelGame>(Obj("LoadingLevel"));
+        Add<PluginAndroidEric>(Obj("PluginAndroid"));
+    }
+
+    static GameObject Lateral(string name, GameObject parent)
+    {
+        GameObject go = Obj(name, "Untagged", parent);
+        Add<MeshRenderer>(go);
+        Add<MeshRenderer>(Obj(name + "Child", "Untagged", go));
+        return go;
+    }
+
+    // An asteroid: the root with Asteroid, and one child that is both its mesh and its trigger collider, tagged "Asteroid".
+    static GameObject AsteroidTemplate(string name, bool subForms)
+    {
+        GameObject root = Template(name);
+        Asteroid asteroid = Add<Asteroid>(root);
+        GameObject rock = Obj("Rock", "Asteroid", root);
+        Add<MeshRenderer>(rock);
+        BoxCollider box = Add<BoxCollider>(rock);
+        box.isTrigger = true;
+        box.enabled = false;
+        Add<ReturnDestroyed>(rock).haveToBeDestroyed = root;
+        asteroid._transChild = rock.transform;
+        asteroid._collider = rock;
+        if (!subForms) return root;
+        asteroid.subForms = new GameObject[9];
+        for (int i = 0; i < 9; i++) { asteroid.subForms[i] = Obj("SubForm" + i, "Untagged", root); asteroid.subForms[i].SetActive(false); }
+        asteroid.subFormsSuprise = Obj("SubFormSurprise", "Untagged", root);
+        asteroid.subFormsSuprise.SetActive(false);
+        return root;
+    }
+
+    static GameObject PowerUp<T>(string name) where T : Component
+    {
+        GameObject go = Template(name);
+        go.tag = name;
+        Add<T>(go);
+        Add<BoxCollider>(go).isTrigger = true;
+        return go;
     }
 
     static GameObject skyRef;
@@ -297,7 +454,7 @@ public static partial class Scene
         story.ShowTextTuto = new GameObject[6];
         for (int i = 0; i < 6; i++) story.ShowTextTuto[i] = Text("TextTuto" + i, ui);
         story.multipleForSuperSpeed = 1;
-        story.timetoEnableCol = 1;
+        story.timetoEnableCol = 1000;
     }
 
     static GameObject Tuto(string name, GameObject parent)
@@ -324,10 +481,10 @@ public static partial class Scene
     {
         GameObject go = Obj("Score", "Score");
         Score score = Add<Score>(go);
-        score.scoreCurrentText = Add<TextMesh>(Text("ScoreCurrent", ui));
-        score.scoreFinalText = Add<TextMesh>(Text("ScoreFinal", ui));
-        score.maxCombosText = Add<TextMesh>(Text("MaxCombos", ui));
-        score.maxLevelText = Add<TextMesh>(Text("MaxLevel", ui));
+        score.scoreCurrentText = Mesh("ScoreCurrent", ui);
+        score.scoreFinalText = Mesh("ScoreFinal", ui);
+        score.maxCombosText = Mesh("MaxCombos", ui);
+        score.maxLevelText = Mesh("MaxLevel", ui);
         score.bestScoreText = Obj("BestScores", "Untagged", ui);
         score.goBestScoreText = new GameObject[10];
         for (int i = 0; i < 10; i++) score.goBestScoreText[i] = Text("BestScore" + i, score.bestScoreText);
@@ -371,7 +528,7 @@ public static partial class Scene
     static void Texts(GameObject ui)
     {
         GameObject tips = Text("Tips", ui);
-        Add<InitTips>(tips).tipsOtherLang = Add<TextMesh>(Text("TipsOtherLang", ui));
+        Add<InitTips>(tips).tipsOtherLang = Mesh("TipsOtherLang", ui);
         GameObject about = FindMenu().textAbout;
         foreach (InitTextAbout.StateAbout state in Enum.GetValues(typeof(InitTextAbout.StateAbout)))
             Add<InitTextAbout>(Text("About" + state, about))._stateAbout = state;
@@ -390,14 +547,15 @@ public static partial class Scene
 
     public static T Add<T>(GameObject go) where T : Component { return go.AddComponent<T>(); }
 
-    // An inactive template under the prefab holder; Instantiate copies it.
+    // A prefab: an inactive template that Instantiate copies.
     static GameObject Template(string name)
     {
-        GameObject go = Obj(name, "Untagged", templates);
-        go.transform.SetParent(null, false);
+        GameObject go = Obj(name);
         go.SetActive(false);
         return go;
     }
+
+    static TextMesh Mesh(string name, GameObject parent) { return Text(name, parent).GetComponent<TextMesh>(); }
 
     static GameObject Text(string name, GameObject parent)
     {
