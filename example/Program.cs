@@ -30,6 +30,9 @@ public class Host
     {
         string data = Environment.GetEnvironmentVariable("GAME_DATA");
         if (!string.IsNullOrEmpty(data)) UnityEngine.Application.persistentDataPath = data;
+        // The game writes its beat curves to Assets/Resources and lists the device's songs from the folder it names, both under the working directory.
+        Directory.CreateDirectory("Assets/Resources");
+        Directory.CreateDirectory("C:\\Users\\demo\\Downloads");
         SceneManager.scenes["Game"] = () => Scene.Build(false);
         SceneManager.scenes["GameVR"] = () => Scene.Build(true);
         SceneManager.LoadNow("Game");
@@ -55,6 +58,8 @@ public class Host
             case "screen": return Screen();
             case "click": return Click(arg);
             case "key": Input.PressKey(arg); Frames(1); return "";
+            case "hold": return Hold(arg);
+            case "gaze": return Gaze(arg);
             case "tilt":
                 string[] v = arg.Split(' ');
                 Input.acceleration = new Vector3(F(v[0]), F(v[1]), F(v[2]));
@@ -87,6 +92,29 @@ public class Host
             return "";
         }
         return "nothing reaches " + name + "\n";
+    }
+
+    // Holds the pointer down at a screen point (pixels from the bottom left) for some game time: the on-screen pad.
+    public string Hold(string arg)
+    {
+        string[] v = arg.Split(' ');
+        Input.mousePosition = new Vector3(F(v[0]), F(v[1]), 0);
+        Input.SetMouseButton(0, true);
+        Wait(F(v[2]));
+        Input.SetMouseButton(0, false);
+        Frames(1);
+        return "";
+    }
+
+    // In VR the player turns the head: the rig moves so that its gaze cursor rests on the named object.
+    public string Gaze(string name)
+    {
+        GameObject rig = GameObject.Find("CameraMenuVR"), target = GameObject.Find(name);
+        if (rig == null || target == null) return "nothing to gaze at: " + name + "\n";
+        Transform cursor = rig.GetComponent<ControlModeVR>().Cursor;
+        rig.transform.position += target.transform.position - cursor.position;
+        Frames(1);
+        return "";
     }
 
     public string Screen()

@@ -50,6 +50,19 @@ public static partial class Scene
         CameraEffects(main);
         gameCam = GameCamera("GameCamera");
         gameCam2 = GameCamera("GameCamera2");
+        if (!vr) return;
+        // The VR rig: the gaze cursor in front of the left eye camera.
+        GameObject rig = Obj("CameraMenuVR");
+        ControlModeVR control = Add<ControlModeVR>(rig);
+        control.cams2D = Obj("Cams2D", "Untagged", rig);
+        control.cams3D = Obj("Cams3D", "Untagged", rig);
+        control.progressBarGoRotation = Obj("ProgressBarRotation", "Untagged", rig);
+        control.progressBarGoScaling = Obj("ProgressBarScaling", "Untagged", rig);
+        control.cam3DL = Add<Camera>(Obj("Cam3DL", "Untagged", control.cams3D));
+        control.cam3DR = Add<Camera>(Obj("Cam3DR", "Untagged", control.cams3D));
+        control.Cursor = Obj("Cursor", "Untagged", control.cams3D).transform;
+        control.Cursor.localPosition = new Vector3(0, 0, 10);
+        control.multiple = 1;
     }
 
     static Camera GameCamera(string name)
@@ -72,7 +85,6 @@ public static partial class Scene
         Add<CameraFilterPack_Drawing_Crosshatch>(go).enabled = false;
         Add<CameraFilterPack_Drawing_Manga4>(go).enabled = false;
         Add<CameraFilterPack_Drawing_Toon>(go).enabled = false;
-        Add<ControlCamsVR>(go);
         Add<AnimationCamera>(go).camTransform = go.transform;
     }
 
@@ -276,15 +288,26 @@ public static partial class Scene
     // --- the ship and its lives
     static void Ship()
     {
+        // The ship's colliders and the game cameras follow the Player object.
         GameObject go = Obj("Player", "Player");
         Player player = Add<Player>(go);
-        player.transCam = mainCam.transform;
-        ControlCamsVR vr = mainCam.GetComponent<ControlCamsVR>();
+        GameObject rig = Obj("CameraRig", "Untagged", go);
+        Add<CameraFilterPack_Drawing_Crosshatch>(rig).enabled = false;
+        Add<CameraFilterPack_Drawing_Manga4>(rig).enabled = false;
+        Add<CameraFilterPack_Drawing_Toon>(rig).enabled = false;
+        ControlCamsVR vr = Add<ControlCamsVR>(rig);
         vr.TL = gameCam.transform;
         vr.TR = gameCam2.transform;
+        player.transCam = rig.transform;
+        foreach (string name in new[] { "GameCamera", "GameCamera2", "Colllider", "TurbulanceScript", "SpaceShip" })
+            GameObject.Find(name).transform.SetParent(name.StartsWith("Game") ? rig.transform : go.transform, true);
+        FindMenu().ColliderPlayer.transform.SetParent(go.transform, true);
 
         GameObject health = Obj("Health", "Health");
-        Add<ProgressBarLife>(health);
+        ProgressBarLife life = Add<ProgressBarLife>(health);
+        life.progressBarGO = Obj("ProgressBar", "Untagged", health);
+        life.bar = Obj("Bar", "Untagged", life.progressBarGO).transform;
+        life.progressBarGO.SetActive(false);
         Add<LifeAfterDeath>(health);
     }
 
@@ -301,8 +324,8 @@ public static partial class Scene
         list.containt = Obj("Containt", "Untagged", root);
         list.containt.transform.localPosition = new Vector3(0, 5, 0);
         list.containt.SetActive(false);
-        GameObject bar = Obj("scrollbar", "Untagged", root);
-        bar.transform.localPosition = new Vector3(8, 2, 0);
+        GameObject bar = Obj("scrollbar", "Untagged", GameObject.Find("Menu2D"));
+        bar.transform.localPosition = new Vector3(8.5f, 2, 0);
         Add<BoxCollider>(bar).size = new Vector3(0.5f, 0.5f, 0.2f);
         list.scrollBar = Add<ScrollBar>(bar);
 

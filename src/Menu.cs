@@ -1983,9 +1983,8 @@ public class Menu : MonoBehaviour {
 		if (isCompted) {
 			// Each frame adds one seventy-fifth of the current score to the displayed final score,
 			// so the count-up takes about 75 frames. Example: with scoreCurrent 7500, each frame
-			// adds 100. The int cast drops the fraction, so for a scoreCurrent below 75 the step
-			// is 0 and the condition further down is never met.
-			_score.scoreFinalInt+=(int)((_score.scoreCurrent)/75f);
+			// adds 100. The step is at least 1, so a scoreCurrent below 75 still finishes counting.
+			_score.scoreFinalInt+=Mathf.Max(1,(int)((_score.scoreCurrent)/75f));
 			_score.scoreFinalText.text = convertIntToString (_score.scoreFinalInt);
 			_score.maxCombosText.text = _score.maxCombos.ToString ();
 			_score.maxLevelText.GetComponent<TextMesh>().text=_story.GetNumberLevel().ToString();

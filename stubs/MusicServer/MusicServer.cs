@@ -60,7 +60,12 @@ namespace Servers
                     string status = File.Exists(file) ? "200 OK" : "404 Not Found";
                     byte[] head = Encoding.ASCII.GetBytes("HTTP/1.1 " + status + "\r\nContent-Length: " + body.Length + "\r\nConnection: close\r\n\r\n");
                     stream.Write(head, 0, head.Length);
-                    if (request[0] != "HEAD") stream.Write(body, 0, body.Length);
+                    // As over a real link, a body arrives over some time (16 KiB every 0.2 s), so a download shows its progress.
+                    for (int sent = 0; request[0] != "HEAD" && sent < body.Length; sent += 16384)
+                    {
+                        if (sent > 0) System.Threading.Thread.Sleep(200);
+                        stream.Write(body, sent, Math.Min(16384, body.Length - sent));
+                    }
                 }
             }
             catch (IOException) { } // the client went away
