@@ -25,11 +25,14 @@ public class Host
 {
     public const float Step = 1f / 60f;
 
-    // Settings come from the environment: GAME_DATA (the data folder), and http_proxy for the music server.
+    // Settings come from the environment: GAME_DATA (the data folder); GAME_MUSIC_SERVER (a folder that the music server
+    // stand-in serves on the loopback port of http_proxy); GAME_FTP (read by the action log).
     public Host()
     {
         string data = Environment.GetEnvironmentVariable("GAME_DATA");
         if (!string.IsNullOrEmpty(data)) UnityEngine.Application.persistentDataPath = data;
+        string served = Environment.GetEnvironmentVariable("GAME_MUSIC_SERVER");
+        if (!string.IsNullOrEmpty(served)) Servers.MusicServer.Start(served, new Uri(Environment.GetEnvironmentVariable("http_proxy")).Port);
         // The game writes its beat curves to Assets/Resources and lists the device's songs from the folder it names, both under the working directory.
         Directory.CreateDirectory("Assets/Resources");
         Directory.CreateDirectory("C:\\Users\\demo\\Downloads");

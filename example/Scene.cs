@@ -540,6 +540,7 @@ public static partial class Scene
     static void Services(GameObject ui)
     {
         Add<MelnoVia>(Obj("MelnoVia", "MelnoVia"));
+        Add<GoogleServices>(Obj("GoogleServices"));
         Add<Analytics>(Obj("Analytics"));
         GameObject admob = Obj("Admob");
         Add<AdmobPlugin>(admob);
