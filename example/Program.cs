@@ -60,6 +60,7 @@ public class Host
             case "wait": Wait(F(arg)); return "";
             case "screen": return Screen();
             case "click": return Click(arg);
+            case "drag": return Drag(arg);
             case "key": Input.PressKey(arg); Frames(1); return "";
             case "hold": return Hold(arg);
             case "gaze": return Gaze(arg);
@@ -78,7 +79,45 @@ public class Host
     // Presses and releases the pointer over the named object, through the first camera whose ray reaches it.
     public string Click(string name)
     {
-        GameObject target = GameObject.Find(name);
+        string missed = Press(name);
+        if (missed.Length == 0) Release();
+        return missed;
+    }
+
+    // Presses the pointer over the named object, moves it DY pixels up (down when negative) over ten frames, and releases it.
+    public string Drag(string arg)
+    {
+        int space = arg.LastIndexOf(' ');
+        string missed = Press(arg.Substring(0, space));
+        if (missed.Length > 0) return missed;
+        Vector3 start = Input.mousePosition;
+        for (int i = 1; i <= 10; i++)
+        {
+            Input.mousePosition = start + new Vector3(0, F(arg.Substring(space + 1)) * i / 10, 0);
+            Frames(1);
+        }
+        Release();
+        return "";
+    }
+
+    // "PARENT/NAME" names a child, where two active objects share a name (the menu's ButtonBack and the music list's).
+    static GameObject Find(string path)
+    {
+        string[] names = path.Split('/');
+        GameObject go = GameObject.Find(names[0]);
+        for (int i = 1; i < names.Length && go != null; i++)
+        {
+            Transform parent = go.transform;
+            go = null;
+            for (int c = 0; c < parent.childCount; c++)
+                if (parent.GetChild(c).gameObject.name == names[i] && parent.GetChild(c).gameObject.activeInHierarchy) go = parent.GetChild(c).gameObject;
+        }
+        return go;
+    }
+
+    string Press(string name)
+    {
+        GameObject target = Find(name);
         if (target == null) return "no active object named " + name + "\n";
         foreach (GameObject go in new List<GameObject>(EngineLoop.AllObjects))
         {
@@ -90,11 +129,15 @@ public class Host
             Input.mousePosition = new Vector3(point.x, point.y, 0);
             Input.SetMouseButton(0, true);
             Frames(1);
-            Input.SetMouseButton(0, false);
-            Frames(1);
             return "";
         }
         return "nothing reaches " + name + "\n";
+    }
+
+    void Release()
+    {
+        Input.SetMouseButton(0, false);
+        Frames(1);
     }
 
     // Holds the pointer down at a screen point (pixels from the bottom left) for some game time: the on-screen pad.

@@ -19,7 +19,10 @@ public static partial class Scene
         GameObject camMenu = Obj("CameraMenu2D", "CameraMenu2D", ui);
         camMenu.transform.localPosition = new Vector3(0, 0, -10);
         GameObject glitch = camMenu;
-        Add<Camera>(camMenu);
+        // A 2D camera: ScrollBar moves its thumb to the pointer's world y (ScreenToWorldPoint), which a perspective camera puts at the camera.
+        Camera camera2D = Add<Camera>(camMenu);
+        camera2D.orthographic = true;
+        camera2D.orthographicSize = 10 * Mathf.Tan(30 * Mathf.Deg2Rad); // the same screen as before for the menu at z 0
         Add<CameraFilterPack_FX_Glitch1>(camMenu).enabled = false;
         Add<GlowEffect>(camMenu);
 
