@@ -513,7 +513,7 @@ public static partial class Scene
         score.maxLevelText = Mesh("MaxLevel", ui);
         score.bestScoreText = Obj("BestScores", "Untagged", ui);
         score.goBestScoreText = new GameObject[10];
-        for (int i = 0; i < 10; i++) score.goBestScoreText[i] = Text("BestScore" + i, score.bestScoreText);
+        for (int i = 0; i < 10; i++) { score.goBestScoreText[i] = Text("BestScore" + i, ui); score.goBestScoreText[i].SetActive(false); }
         score.goInstanceAddScore = PopUp("AddScore", true);
     }
 

@@ -1,0 +1,144 @@
+// The menu's screens (name keyboard, rate dialog, about, VR switch) and button presses through the engine's raycast.
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class ScreenTests
+{
+    // A new data folder whose tutorials are already seen, plus the given PlayerPrefs lines.
+    static string Data(params string[] prefs)
+    {
+        string data = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(data);
+        string lines = "stateTutoMusicSelectShowing\t1\n";
+        for (int i = 0; i < 6; i++) lines += "numTutoShowing" + i + "\t1\n";
+        File.WriteAllText(Path.Combine(data, "PlayerPrefs.txt"), lines + string.Join("\n", prefs) + "\n");
+        return data;
+    }
+
+    static Host Open(string data)
+    {
+        Environment.SetEnvironmentVariable("GAME_DATA", data);
+        return new Host();
+    }
+
+    static Menu CurrentMenu() { return GameObject.FindGameObjectWithTag("Menu").GetComponent<Menu>(); }
+
+    // Plays without steering; each asteroid that has become solid is moved onto the ship, so the run ends soon.
+    static string PlayUntilEnd(Host host)
+    {
+        for (int i = 0; i < 180 && CurrentMenu()._stateGame != Menu.StateGame.end; i++)
+        {
+            foreach (GameObject rock in GameObject.FindGameObjectsWithTag("Asteroid"))
+                if (rock.GetComponent<BoxCollider>()?.enabled == true) rock.transform.position = GameObject.Find("Colllider").transform.position;
+            host.Wait(0.5f);
+        }
+        Assert.Equal(Menu.StateGame.end, CurrentMenu()._stateGame);
+        host.Wait(1);
+        return host.Screen();
+    }
+
+    [Fact]
+    public void TopTenNameTypedOnTheKeyboardIsShownInTheScoreTableAfterANewStart()
+    {
+        string data = Data();
+        Host host = Open(data);
+        host.Command("click ButtonPlay");
+        Assert.Contains("KeyValidate: KeyValidate", PlayUntilEnd(host));
+        Assert.DoesNotContain("ButtonRestart", host.Screen());
+        foreach (string key in new[] { "KeyB", "KeyO", "KeyX", "KeyDelete", "KeyB" })
+            Assert.Equal("", host.Command("click " + key));
+        Assert.Contains("NameText: BOB", host.Screen());
+        host.Command("click KeyValidate");
+        string end = host.Screen();
+        Assert.DoesNotContain("KeyValidate", end);
+        Assert.Contains("ButtonRestart: ButtonRestart", end);
+
+        host = Open(data);
+        host.Command("click ButtonScore");
+        host.Wait(1);
+        Assert.Matches("BestScore0: BOB\\.{8}[1-9]", host.Screen());
+    }
+
+    [Fact]
+    public void RateDialogShowsAtTheEndOfTheThirdGameWithoutLivesAndAPressClosesIt()
+    {
+        string[] fullTopTen = new string[10];
+        for (int i = 0; i < 10; i++) fullTopTen[i] = "scoresMulti" + i + "\t100000";
+        Host host = Open(Data(fullTopTen));
+        host.Command("click ButtonPlay");
+        for (int game = 1; game <= 3; game++)
+        {
+            string end = PlayUntilEnd(host);
+            Assert.Contains("lives: 0", end);
+            Assert.DoesNotContain("KeyValidate", end);
+            if (game < 3)
+            {
+                Assert.DoesNotContain("RateText", end);
+                host.Command("click ButtonRestart");
+                host.Wait(2);
+                Assert.Contains("state: game", host.Screen());
+            }
+            else Assert.Contains("RateText: Please help us by noting this game", end);
+        }
+        host.Command("click ButtonMenu");
+        Assert.DoesNotContain("RateText", host.Screen());
+    }
+
+    [Fact]
+    public void AboutShowsItsFourSectionsAndRefillsTheSongListEachTimeItOpens()
+    {
+        Host host = Open(Data());
+        host.Command("click ButtonAbout");
+        host.Wait(1);
+        string screen = host.Screen();
+        Assert.Contains("state: about", screen);
+        Assert.Contains("Aboutcredit: GAME DEVELOPED BY", screen);
+        Assert.Contains("Aboutobjectives: Your goal is to get as far as possible", screen);
+        Assert.Contains("AboutversionPro:  ★ no pub", screen);
+        Assert.Contains("AboutmusicBy: Song0 - Artist0 / Song1 - Artist1 / Song2 - Artist2 / Daily song 1 - Evvania", screen);
+
+        // the online song list changed since (as the music server's update does)
+        host.Command("click ButtonBack");
+        host.Wait(1);
+        GameObject.Find("DownloadMusic").GetComponent<DowloadLocalMusic>().musicName[0] = "New song";
+        host.Command("click ButtonAbout");
+        host.Wait(1);
+        Assert.Contains("AboutmusicBy: New song - Artist0 / Song1", host.Screen());
+    }
+
+    [Fact]
+    public void VRModeButtonLoadsTheVRSceneAndTheGazeOnExitLoadsTheNormalOne()
+    {
+        Host host = Open(Data());
+        host.Command("click ButtonVRMode");
+        host.Wait(1);
+        Assert.True(CurrentMenu().VRmode);
+        Assert.Contains("ButtonVRModeExit: ButtonVRModeExit", host.Screen());
+
+        Assert.Equal("", host.Command("gaze ButtonVRModeExit"));
+        host.Wait(3);
+        Assert.False(CurrentMenu().VRmode);
+        Assert.Contains("ButtonVRMode: ButtonVRMode", host.Screen());
+    }
+
+    [Fact]
+    public void MenuButtonsReachTheirHandlersThroughTheRaycast()
+    {
+        Host host = Open(Data());
+        try
+        {
+            host.Command("click ButtonOption");
+            host.Wait(1);
+            Assert.Contains("state: option", host.Screen());
+            host.Command("click ButtonBack");
+            host.Wait(1);
+            Assert.Contains("state: menu", host.Screen());
+
+            host.Command("click ButtonFB");
+            Assert.Contains("https://social.example/facebook-page", UnityEngine.Application.openedUrls);
+        }
+        finally { UnityEngine.Application.openedUrls.Clear(); }
+    }
+}
