@@ -9,10 +9,13 @@ public static partial class Scene
     // The 2D menu and the playlist sit far from the game world, each in front of its own camera.
     public static readonly Vector3 MenuOrigin = new Vector3(0, -10000, 0), ListOrigin = new Vector3(0, -20000, 0);
     static int slot;
+    static GameObject prefabs;
 
     public static void Build(bool vr)
     {
         slot = 0;
+        prefabs = Obj("Prefabs");
+        prefabs.SetActive(false);
 
         GameObject ui = Obj("Menu2D");
         ui.transform.position = MenuOrigin;
@@ -163,7 +166,10 @@ public static partial class Scene
 
         GameObject turbulance = Obj("TurbulanceScript");
         Add<Turbulance>(turbulance)._animator = Add<Animator>(turbulance);
-        Add<BoxCollider>(turbulance).isTrigger = true;
+        // The near-miss zone, wider than the ship's own collider.
+        BoxCollider nearMiss = Add<BoxCollider>(turbulance);
+        nearMiss.isTrigger = true;
+        nearMiss.size = new Vector3(4, 4, 1);
         foreach (string side in new[] { "colliderR", "colliderL", "colliderD", "colliderU" })
         {
             GameObject c = Obj(side, "Untagged", turbulance);
@@ -574,12 +580,10 @@ public static partial class Scene
 
     public static T Add<T>(GameObject go) where T : Component { return go.AddComponent<T>(); }
 
-    // A prefab: an inactive template that Instantiate copies.
+    // A prefab: an active template under an inactive holder, out of the running scene; Instantiate's copies are active.
     static GameObject Template(string name)
     {
-        GameObject go = Obj(name);
-        go.SetActive(false);
-        return go;
+        return Obj(name, "Untagged", prefabs);
     }
 
     static TextMesh Mesh(string name, GameObject parent) { return Text(name, parent).GetComponent<TextMesh>(); }
