@@ -120,17 +120,18 @@ namespace UnityEngine
 
         static float Axis(Vector3 v, int i) { return i == 0 ? v.x : i == 1 ? v.y : v.z; }
 
-        static bool Overlap(Collider a, Collider b)
+        // Spheres come with their radius in every component of the half extents.
+        static bool Overlap(bool aSphere, Vector3 ac, Vector3 ah, bool bSphere, Vector3 bc, Vector3 bh)
         {
-            if (a.IsSphere && b.IsSphere) return (a.Centre - b.Centre).magnitude <= a.Radius + b.Radius;
-            if (a.IsSphere || b.IsSphere)
+            if (aSphere && bSphere) return (ac - bc).magnitude <= ah.x + bh.x;
+            if (aSphere || bSphere)
             {
-                Collider s = a.IsSphere ? a : b, box = a.IsSphere ? b : a;
-                Vector3 c = box.Centre, h = box.HalfExtents, p = s.Centre;
+                Vector3 c = aSphere ? bc : ac, h = aSphere ? bh : ah, p = aSphere ? ac : bc;
+                float radius = aSphere ? ah.x : bh.x;
                 Vector3 q = new Vector3(Mathf.Clamp(p.x, c.x - h.x, c.x + h.x), Mathf.Clamp(p.y, c.y - h.y, c.y + h.y), Mathf.Clamp(p.z, c.z - h.z, c.z + h.z));
-                return (p - q).magnitude <= s.Radius;
+                return (p - q).magnitude <= radius;
             }
-            Vector3 d = Collider.Abs(a.Centre - b.Centre), e = a.HalfExtents + b.HalfExtents;
+            Vector3 d = Collider.Abs(ac - bc), e = ah + bh;
             return d.x <= e.x && d.y <= e.y && d.z <= e.z;
         }
 
@@ -155,13 +156,15 @@ namespace UnityEngine
         {
             List<Collider> live = Live();
             bool[] body = live.ConvertAll(c => c.GetComponentInParent<Rigidbody>() != null).ToArray();
+            // Each shape is taken once a step, not once a pair.
+            Vector3[] centre = live.ConvertAll(c => c.Centre).ToArray(), half = live.ConvertAll(c => c.IsSphere ? Vector3.one * c.Radius : c.HalfExtents).ToArray();
             HashSet<KeyValuePair<Collider, Collider>> now = new HashSet<KeyValuePair<Collider, Collider>>(new PairComparer());
             for (int i = 0; i < live.Count; i++)
                 for (int j = i + 1; j < live.Count; j++)
                 {
                     Collider a = live[i], b = live[j];
                     if (!(a.isTrigger || b.isTrigger) || !(body[i] || body[j]) || a.gameObject == b.gameObject) continue;
-                    if (Overlap(a, b)) now.Add(new KeyValuePair<Collider, Collider>(a, b));
+                    if (Overlap(a.IsSphere, centre[i], half[i], b.IsSphere, centre[j], half[j])) now.Add(new KeyValuePair<Collider, Collider>(a, b));
                 }
             HashSet<KeyValuePair<Collider, Collider>> before = pairs;
             pairs = now;
