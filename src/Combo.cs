@@ -102,8 +102,11 @@ public class Combo : MonoBehaviour {
 		}
 		}
 
+	// Hides the hit count and the combo name, as the score pop-ups are hidden.
 	public void DestroyDisplayCombo()
 	{
+		goInstanceNumberHitMIBSC.DesableAllInstanceScore();
+		goInstanceComboNameMIBSC.DesableAllInstanceScore();
 	}
 
 	void InitInstanceNumberHit()

@@ -8,10 +8,19 @@ using Xunit;
 
 public class MusicListTests
 {
-    const int Port = 18765;
+    static readonly int Port = FreePort();
     const string Device = "C:\\Users\\demo\\Downloads";
 
     static MusicListTests() { Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + Port); }
+
+    static int FreePort()
+    {
+        System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        return port;
+    }
 
     // Silent MPEG-1 Layer III frames (128 kbit/s, 44.1 kHz, stereo): 1152 samples each.
     static byte[] Mp3(int frames)
