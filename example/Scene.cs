@@ -300,6 +300,9 @@ public static partial class Scene
         // The ship's colliders and the game cameras follow the Player object.
         GameObject go = Obj("Player", "Player");
         Player player = Add<Player>(go);
+        // Asteroids are 20 to 100 units wide, spread over a gap of more than 1000, and bars bob 65 units up and down.
+        player.speed = 100;
+        player.limitY = 100;
         GameObject rig = Obj("CameraRig", "Untagged", go);
         Add<CameraFilterPack_Drawing_Crosshatch>(rig).enabled = false;
         Add<CameraFilterPack_Drawing_Manga4>(rig).enabled = false;
