@@ -19,9 +19,11 @@ public class RatingApp : MonoBehaviour {
 		textRate = text;
 	}
 
+	// Once asked, the player is asked again only after three more games.
 	public void RateDialogPopUp () {
 		rateText.text = textRate;
 		rateText.gameObject.SetActive (true);
+		menu.RestetNumbRestart ();
 	}
 
 	void Update () {

@@ -62,28 +62,25 @@ public class ScreenTests
     }
 
     [Fact]
-    public void RateDialogShowsAtTheEndOfTheThirdGameWithoutLivesAndAPressClosesIt()
+    public void RateDialogShowsAtTheEndOfTheThirdGameWithoutLivesUntilAPressClosesIt()
     {
         string[] fullTopTen = new string[10];
         for (int i = 0; i < 10; i++) fullTopTen[i] = "scoresMulti" + i + "\t100000";
         Host host = Open(Data(fullTopTen));
         host.Command("click ButtonPlay");
-        for (int game = 1; game <= 3; game++)
+        // Asked at the end of the third game; the press on ButtonRestart closes it, and the fourth game doesn't ask again.
+        for (int game = 1; game <= 4; game++)
         {
             string end = PlayUntilEnd(host);
             Assert.Contains("lives: 0", end);
             Assert.DoesNotContain("KeyValidate", end);
-            if (game < 3)
-            {
-                Assert.DoesNotContain("RateText", end);
-                host.Command("click ButtonRestart");
-                host.Wait(2);
-                Assert.Contains("state: game", host.Screen());
-            }
-            else Assert.Contains("RateText: Please help us by noting this game", end);
+            if (game == 3) Assert.Contains("RateText: Please help us by noting this game", end);
+            else Assert.DoesNotContain("RateText", end);
+            host.Command("click ButtonRestart");
+            host.Wait(2);
+            Assert.DoesNotContain("RateText", host.Screen());
+            Assert.Contains("state: game", host.Screen());
         }
-        host.Command("click ButtonMenu");
-        Assert.DoesNotContain("RateText", host.Screen());
     }
 
     [Fact]
