@@ -8,12 +8,20 @@ using UnityEngine.SceneManagement;
 
 public static class Program
 {
+    // The game runs in real time: between commands the frames go on, as they do while a player thinks.
     public static void Main()
     {
-        Host host = new Host();
-        string line;
-        while (!UnityEngine.Application.quitting && (line = Console.ReadLine()) != null)
+        Host host = new Host { realTime = true };
+        System.Collections.Concurrent.BlockingCollection<string> lines = new System.Collections.Concurrent.BlockingCollection<string>();
+        System.Threading.Tasks.Task.Run(() =>
         {
+            string read;
+            while ((read = Console.ReadLine()) != null) lines.Add(read);
+            lines.CompleteAdding();
+        });
+        while (!UnityEngine.Application.quitting && !lines.IsCompleted)
+        {
+            if (!lines.TryTake(out string line)) { host.Frames(1); continue; }
             string output = host.Command(line);
             if (output == null) break;
             if (output.Length > 0) Console.Write(output);
@@ -42,9 +50,19 @@ public class Host
         Frames(1);
     }
 
+    // When set, each frame takes at least its step of real time.
+    public bool realTime;
+    readonly System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+
     public void Frames(int count)
     {
-        for (int i = 0; i < count && !UnityEngine.Application.quitting; i++) EngineLoop.Step(Step);
+        for (int i = 0; i < count && !UnityEngine.Application.quitting; i++)
+        {
+            long start = clock.ElapsedMilliseconds;
+            EngineLoop.Step(Step);
+            int rest = (int)(Step * 1000 - (clock.ElapsedMilliseconds - start));
+            if (realTime && rest > 0) System.Threading.Thread.Sleep(rest);
+        }
     }
 
     public void Wait(float seconds) { Frames(Math.Max(1, (int)Math.Round(seconds / Step))); }
@@ -176,7 +194,7 @@ public class Host
         foreach (GameObject go in new List<GameObject>(EngineLoop.AllObjects))
         {
             TextMesh mesh = go.GetComponent<TextMesh>();
-            if (mesh != null && go.activeInHierarchy && !string.IsNullOrEmpty(mesh.text))
+            if (mesh != null && go.activeInHierarchy && !string.IsNullOrWhiteSpace(mesh.text))
                 text.AppendLine(go.name + ": " + mesh.text.Replace("\n", " / "));
         }
         return text.ToString();
