@@ -263,7 +263,8 @@ public static partial class Scene
         instance.matWall = new[] { new Material(), new Material() };
         instance.asteroidLateral = new[] { Lateral("AsteroidLateral0", null), Lateral("AsteroidLateral1", null) };
         instance.asteroidL = new[] { Lateral("SkyWall0", skyRef.transform.parent.gameObject), Lateral("SkyWall1", skyRef.transform.parent.gameObject) };
-        foreach (GameObject wall in instance.asteroidL) { wall.transform.position = new Vector3(0, 0, 10000); wall.SetActive(false); }
+        // Their place lining the track beside the ship: Story puts them far off at z 10000 and LateralV2 brings them back here.
+        foreach (GameObject wall in instance.asteroidL) { wall.transform.position = Vector3.zero; wall.SetActive(false); }
         instance.particle = Add<ParticleSystem>(Obj("InstanceParticle", "Untagged", go));
         instance.instancePosZ = 5000;
 

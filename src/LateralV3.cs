@@ -40,6 +40,11 @@ public class LateralV3 : MonoBehaviour
 
     void InstanceLateralV3()
     {
+        // Like the asteroid spawners: nothing is sent while the game is paused.
+        if (TimeGestion.setTimePause)
+        {
+            return;
+        }
         InstanceOne(transPlayer.position.x + distanceX);
         InstanceOne(transPlayer.position.x - distanceX);
     }

@@ -1,0 +1,101 @@
+// The sky stage: step 22 of a run leads into it; its side walls (LateralV2), side objects (LateralV3) and lightning (Clouds).
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class SkyTests
+{
+    static void Until(Host host, Func<bool> done, float seconds, float step = 0.5f)
+    {
+        for (float t = 0; !done(); t += step)
+        {
+            Assert.True(t < seconds, "still waiting after " + seconds + " s:\n" + host.Screen());
+            host.Wait(step);
+        }
+    }
+
+    static InstanciateAsteroid Spawner => GameObject.FindWithTag("Instantiate").GetComponent<InstanciateAsteroid>();
+    static GameObject[] SideObjects => GameObject.FindGameObjectsWithTag("AsteroidLateralV3");
+    static GameObject Bolt => EngineLoop.AllObjects.FirstOrDefault(g => g.activeInHierarchy && g.GetComponent<Lightning>() != null);
+
+    [Fact]
+    public void Step22LeadsIntoTheSkyWhereSideWallsComeAndGoAndLightningStrikes()
+    {
+        TimeGestion.timeForShield = float.MaxValue;
+        TextWriter stderr = Console.Error;
+        StringWriter log = new StringWriter();
+        Console.SetError(log);
+        try
+        {
+            string data = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(data);
+            File.WriteAllText(Path.Combine(data, "PlayerPrefs.txt"), "stateTutoMusicSelectShowing\t1\n"
+                + string.Concat(Enumerable.Range(0, 6).Select(i => "numTutoShowing" + i + "\t1\n")));
+            Environment.SetEnvironmentVariable("GAME_DATA", data);
+            Host host = new Host();
+            host.Command("click ButtonPlay");
+            ShieldGestion.SetShield(); // no hit ends the run
+            Story story = GameObject.Find("Story").GetComponent<Story>();
+            Until(host, () => story.maxLevelCall > 0, 5, 0.1f);
+            story.maxLevelCall = 22; // the ramp's next draw forces step 22, which arms the move into the sky
+
+            Until(host, () => story._sky.transform.parent.gameObject.activeSelf, 90);
+            Assert.True(story.isLevelSky);
+            Assert.NotNull(GameObject.Find("SKY"));
+            Assert.Equal(0, story.levelSky);
+            story.levelSky = 7; // so the first sky level is 8: side walls and super speed with lightning
+            Until(host, () => story.levelSky == 8, 10, 0.1f);
+            GameObject wall = Spawner.GetAsteroidL(0);
+            Assert.True(wall.activeInHierarchy && wall.transform.position.z > 8000);
+            story.levelSky = 11; // the next, 12, has no side walls
+
+            GameObject bolt = null;
+            Until(host, () => (bolt = Bolt) != null, 5, 0.1f);
+            Until(host, () => bolt == null, 5, 0.1f); // it removes itself after its lifeTime (game time, slowed in super speed)
+
+            // The walls come in to their place beside the ship and stay (StopMoveAsteroidLv2).
+            Until(host, () => wall.transform.position.z == 0, 15);
+            Assert.True(story.lateralIsEnable);
+            Assert.NotEmpty(SideObjects);
+            Until(host, () => Spawner.CheickPresentASteroid() > 0, 10);
+            Asteroid[] far = Spawner.GetContainAsteroid().GetComponentsInChildren<Asteroid>().Where(a => a.transform.position.z > 2000).ToArray();
+            Assert.NotEmpty(far);
+            float[] z = far.Select(a => a.transform.position.z).ToArray();
+            host.Wait(0.5f);
+            Assert.Equal(0f, wall.transform.position.z);
+            for (int i = 0; i < far.Length; i++) Assert.True(far[i] == null || far[i].transform.position.z < z[i] - 300);
+
+            // Level 12 sends them out behind the ship and hides them (StopMoveGetOutAsteroidLv2).
+            Until(host, () => story.levelSky == 12, 40);
+            Until(host, () => !wall.activeSelf, 15);
+            Assert.False(story.lateralIsEnable);
+            Assert.True(wall.transform.position.z < -10000);
+            host.Wait(2);
+            Assert.Empty(SideObjects);
+
+            // Level 13 brings them back; paused, nothing more is sent; the menu removes the side objects.
+            story.levelSky = 12;
+            Until(host, () => story.levelSky == 13 && SideObjects.Length > 0, 40);
+            Assert.True(wall.activeInHierarchy);
+            host.Command("key Escape");
+            host.Wait(0.5f);
+            int paused = SideObjects.Length;
+            host.Wait(1);
+            Assert.Equal(paused, SideObjects.Length);
+            Assert.Equal("", host.Command("click ButtonMenu"));
+            host.Wait(2);
+            Assert.Contains("state: menu", host.Screen());
+            Assert.Empty(SideObjects);
+            Assert.Equal(0f, wall.transform.position.z);
+            Assert.DoesNotContain("Exception", log.ToString());
+        }
+        finally
+        {
+            Console.SetError(stderr);
+            TimeGestion.setTimeAsteroidShield = false;
+            TimeGestion.timeForShield = 8;
+        }
+    }
+}
