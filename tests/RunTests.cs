@@ -44,7 +44,13 @@ public class RunTests
     // Plays until an asteroid hits the ship, then through the count-up; a top-ten score asks for a name first.
     static void PlayUntilHit(Host host, string name)
     {
-        Until(host, () => Shows(host, "state: end"), 60);
+        // The first asteroid that has become solid is put in the ship's way.
+        Until(host, () =>
+        {
+            GameObject rock = GameObject.FindGameObjectsWithTag("Asteroid").FirstOrDefault(r => r.GetComponent<BoxCollider>().enabled);
+            if (rock != null) rock.transform.position = GameObject.Find("Colllider").transform.position;
+            return Shows(host, "state: end");
+        }, 60);
         Until(host, () => GameObject.Find("KeyValidate") != null || GameObject.Find("ButtonRestart") != null, 10);
         if (GameObject.Find("KeyValidate") == null) return;
         Assert.Null(GameObject.Find("ButtonRestart"));
