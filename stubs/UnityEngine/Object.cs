@@ -79,9 +79,10 @@ namespace UnityEngine
 
         static void CopyFields(Component from, Component to)
         {
-            for (System.Type type = from.GetType(); type != typeof(Component) && type != null; type = type.BaseType)
+            // The fields of the component's own classes; the engine's bookkeeping (owner, Awake and Start done) is the copy's own.
+            for (System.Type type = from.GetType(); type != typeof(MonoBehaviour) && type != typeof(Behaviour) && type != typeof(Component); type = type.BaseType)
                 foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (f.Name != "gameObjectOwner") f.SetValue(to, Remap(f.GetValue(from)));
+                    f.SetValue(to, Remap(f.GetValue(from)));
             if (from is Behaviour b) ((Behaviour)to).enabledField = b.enabledField;
         }
 
