@@ -7,32 +7,11 @@ using Xunit;
 
 public class RunTests
 {
-    // A fresh data folder where the first-run tutorials are already seen, so nothing pauses the run.
-    static Host Start()
-    {
-        string data = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(data);
-        File.WriteAllText(Path.Combine(data, "PlayerPrefs.txt"), "stateTutoMusicSelectShowing\t1\n"
-            + string.Concat(Enumerable.Range(0, 6).Select(i => "numTutoShowing" + i + "\t1\n")));
-        Environment.SetEnvironmentVariable("GAME_DATA", data);
-        return new Host();
-    }
-
     static Host Play()
     {
-        Host host = Start();
+        Host host = Game.Start(Game.Data());
         host.Command("click ButtonPlay");
         return host;
-    }
-
-    // Plays on, half a second at a time, until done() holds.
-    static void Until(Host host, Func<bool> done, float seconds)
-    {
-        for (float t = 0; !done(); t += 0.5f)
-        {
-            Assert.True(t < seconds, "still waiting after " + seconds + " s:\n" + host.Screen());
-            host.Wait(0.5f);
-        }
     }
 
     static InstanciateAsteroid Spawner => GameObject.FindWithTag("Instantiate").GetComponent<InstanciateAsteroid>();
@@ -45,13 +24,8 @@ public class RunTests
     static void PlayUntilHit(Host host, string name)
     {
         // The first asteroid that has become solid is put in the ship's way.
-        Until(host, () =>
-        {
-            GameObject rock = GameObject.FindGameObjectsWithTag("Asteroid").FirstOrDefault(r => r.GetComponent<BoxCollider>().enabled);
-            if (rock != null) rock.transform.position = GameObject.Find("Colllider").transform.position;
-            return Shows(host, "state: end");
-        }, 60);
-        Until(host, () => GameObject.Find("KeyValidate") != null || GameObject.Find("ButtonRestart") != null, 10);
+        Game.Until(host, () => { Game.PutAsteroidOnShip(); return Shows(host, "state: end"); }, 60);
+        Game.Until(host, () => GameObject.Find("KeyValidate") != null || GameObject.Find("ButtonRestart") != null, 10);
         if (GameObject.Find("KeyValidate") == null) return;
         Assert.Null(GameObject.Find("ButtonRestart"));
         foreach (char c in name) host.Command("click Key" + c);
@@ -81,16 +55,16 @@ public class RunTests
 
             // Past the ship the Destroyer removes them; power-ups come along every 5-10 s.
             var powerUps = new System.Collections.Generic.HashSet<GameObject>();
-            Until(host, () => { powerUps.UnionWith(PowerUps); return first.All(a => a == null); }, 15);
+            Game.Until(host, () => { powerUps.UnionWith(PowerUps); return first.All(a => a == null); }, 15);
             Assert.Contains("state: game", host.Screen());
 
             // After its 25 s the level spawns no more; LEVEL 2 starts only once none is left.
-            Until(host, () => { powerUps.UnionWith(PowerUps); return Asteroids.All(a => a.transform.position.z < 4000); }, 30);
+            Game.Until(host, () => { powerUps.UnionWith(PowerUps); return Asteroids.All(a => a.transform.position.z < 4000); }, 30);
             Assert.True(Spawner.CheickPresentASteroid() > 0);
             Assert.True(powerUps.Count >= 2, powerUps.Count + " power-ups");
-            Until(host, () => Spawner.CheickPresentASteroid() == 0, 10);
+            Game.Until(host, () => Spawner.CheickPresentASteroid() == 0, 10);
             Assert.Contains("LEVEL 1", host.Screen());
-            Until(host, () => Shows(host, "LEVEL 2"), 10);
+            Game.Until(host, () => Shows(host, "LEVEL 2"), 10);
         }
         finally
         {
@@ -137,7 +111,7 @@ public class RunTests
     [Fact]
     public void InScreenModeTheShipFollowsThePadNotTheTilt()
     {
-        Host host = Start();
+        Host host = Game.Start(Game.Data());
         host.Command("click ButtonOption");
         host.Wait(1);
         host.Command("click ButtonModeGamePlay");
@@ -192,23 +166,23 @@ public class RunTests
         try
         {
             Host host = Play();
-            Until(host, () => Shows(host, "state: game"), 5);
+            Game.Until(host, () => Shows(host, "state: game"), 5);
             Assert.Equal(12, Lives);
             PlayUntilHit(host, "");
             Score score = GameObject.FindWithTag("Score").GetComponent<Score>();
             float before = score.scoreCurrent;
             GameObject hitContainer = Spawner.GetContainAsteroid();
             host.Command("click ButtonContinue");
-            Until(host, () => Shows(host, "state: game"), 5);
+            Game.Until(host, () => Shows(host, "state: game"), 5);
             Assert.Equal(11, Lives);
             Assert.True(hitContainer == null); // the asteroids of the hit are gone
             Assert.True(score.scoreCurrent >= before && before > 0); // the run keeps its score
             PlayUntilHit(host, "");
             host.Command("click ButtonRestart");
-            Until(host, () => Shows(host, "state: game"), 5);
+            Game.Until(host, () => Shows(host, "state: game"), 5);
             Assert.Equal(12, Lives);
             Assert.Contains("score: 0", host.Screen());
-            Until(host, () => Shows(host, "level: 1"), 5);
+            Game.Until(host, () => Shows(host, "level: 1"), 5);
         }
         finally
         {

@@ -6,32 +6,14 @@ using Xunit;
 
 public class ScreenTests
 {
-    // A new data folder whose tutorials are already seen, plus the given PlayerPrefs lines.
-    static string Data(params string[] prefs)
-    {
-        string data = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(data);
-        string lines = "stateTutoMusicSelectShowing\t1\n";
-        for (int i = 0; i < 6; i++) lines += "numTutoShowing" + i + "\t1\n";
-        File.WriteAllText(Path.Combine(data, "PlayerPrefs.txt"), lines + string.Join("\n", prefs) + "\n");
-        return data;
-    }
-
-    static Host Open(string data)
-    {
-        Environment.SetEnvironmentVariable("GAME_DATA", data);
-        return new Host();
-    }
-
     static Menu CurrentMenu() { return GameObject.FindGameObjectWithTag("Menu").GetComponent<Menu>(); }
 
-    // Plays without steering; each asteroid that has become solid is moved onto the ship, so the run ends soon.
+    // Plays without steering; an asteroid that has become solid is put in the ship's way, so the run ends soon.
     static string PlayUntilEnd(Host host)
     {
         for (int i = 0; i < 180 && CurrentMenu()._stateGame != Menu.StateGame.end; i++)
         {
-            foreach (GameObject rock in GameObject.FindGameObjectsWithTag("Asteroid"))
-                if (rock.GetComponent<BoxCollider>()?.enabled == true) rock.transform.position = GameObject.Find("Colllider").transform.position;
+            Game.PutAsteroidOnShip();
             host.Wait(0.5f);
         }
         Assert.Equal(Menu.StateGame.end, CurrentMenu()._stateGame);
@@ -42,8 +24,8 @@ public class ScreenTests
     [Fact]
     public void TopTenNameTypedOnTheKeyboardIsShownInTheScoreTableAfterANewStart()
     {
-        string data = Data();
-        Host host = Open(data);
+        string data = Game.Data();
+        Host host = Game.Start(data);
         host.Command("click ButtonPlay");
         Assert.Contains("KeyValidate: KeyValidate", PlayUntilEnd(host));
         Assert.DoesNotContain("ButtonRestart", host.Screen());
@@ -55,7 +37,7 @@ public class ScreenTests
         Assert.DoesNotContain("KeyValidate", end);
         Assert.Contains("ButtonRestart: ButtonRestart", end);
 
-        host = Open(data);
+        host = Game.Start(data);
         host.Command("click ButtonScore");
         host.Wait(1);
         Assert.Matches("BestScore0: BOB\\.{8}[1-9]", host.Screen());
@@ -66,7 +48,7 @@ public class ScreenTests
     {
         string[] fullTopTen = new string[10];
         for (int i = 0; i < 10; i++) fullTopTen[i] = "scoresMulti" + i + "\t100000";
-        Host host = Open(Data(fullTopTen));
+        Host host = Game.Start(Game.Data(fullTopTen));
         host.Command("click ButtonPlay");
         // Asked at the end of the third game; the press on ButtonRestart closes it, and the fourth game doesn't ask again.
         for (int game = 1; game <= 4; game++)
@@ -86,7 +68,7 @@ public class ScreenTests
     [Fact]
     public void AboutShowsItsFourSectionsAndRefillsTheSongListEachTimeItOpens()
     {
-        Host host = Open(Data());
+        Host host = Game.Start(Game.Data());
         host.Command("click ButtonAbout");
         host.Wait(1);
         string screen = host.Screen();
@@ -108,7 +90,7 @@ public class ScreenTests
     [Fact]
     public void VRModeButtonLoadsTheVRSceneAndTheGazeOnExitLoadsTheNormalOne()
     {
-        Host host = Open(Data());
+        Host host = Game.Start(Game.Data());
         host.Command("click ButtonVRMode");
         host.Wait(1);
         Assert.True(CurrentMenu().VRmode);
@@ -123,7 +105,7 @@ public class ScreenTests
     [Fact]
     public void MenuButtonsReachTheirHandlersThroughTheRaycast()
     {
-        Host host = Open(Data());
+        Host host = Game.Start(Game.Data());
         try
         {
             host.Command("click ButtonOption");

@@ -12,18 +12,6 @@ using Xunit;
 
 public class ServiceTests
 {
-    // A host on a data folder whose first-run tutorials are already seen (these jobs are not about them).
-    static Host Start(string data = null)
-    {
-        data = data ?? Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(data);
-        string prefs = Path.Combine(data, "PlayerPrefs.txt");
-        if (!File.Exists(prefs))
-            File.WriteAllText(prefs, string.Concat(Enumerable.Range(0, 6).Select(i => "numTutoShowing" + i + "\t1\n")) + "stateTutoMusicSelectShowing\t1\n");
-        Environment.SetEnvironmentVariable("GAME_DATA", data);
-        return new Host();
-    }
-
     static int Events(string name) { lock (FirebaseAnalytics.events) return FirebaseAnalytics.events.Count(e => e.Key == name); }
 
     static long Reported(string board) { return Social.reportedScores.TryGetValue(board, out long v) ? v : long.MinValue; }
@@ -44,7 +32,7 @@ public class ServiceTests
     {
         for (int i = 0; i < 80 && Menu()._stateGame != global::Menu.StateGame.end; i++)
         {
-            if (i >= 20 && Solid().Length > 0) Solid()[0].transform.position = GameObject.Find("Colllider").transform.position;
+            if (i >= 20) Game.PutAsteroidOnShip();
             host.Wait(0.5f);
         }
         Assert.Equal(global::Menu.StateGame.end, Menu()._stateGame);
@@ -72,7 +60,7 @@ public class ServiceTests
     [Fact]
     public void ProButtonAsksTheStoreAndStaysUnpaid()
     {
-        Host host = Start();
+        Host host = Game.Start(Game.Data());
         int asked = Billing.Store.requests.Count, pressed = Events("Button_version_pro");
         host.Command("click ButtonVersionPro");
         host.Wait(1);
@@ -89,7 +77,7 @@ public class ServiceTests
         PurchaseEric.statePurchaseVesionProBool = true;
         try
         {
-            Host host = Start();
+            Host host = Game.Start(Game.Data());
             Assert.DoesNotContain("ButtonVersionPro", host.Screen());
             host.Command("click ButtonPlay");
             host.Wait(2);
@@ -106,7 +94,7 @@ public class ServiceTests
     [Fact]
     public void FreeRunComboGameOverReportsAdAndServicesShowTheReports()
     {
-        Host host = Start();
+        Host host = Game.Start(Game.Data());
         host.Command("click ButtonPlay");
         host.Wait(3);
         CameraFilterPack_Color_BrightContrastSaturation filter = Camera.main.GetComponent<CameraFilterPack_Color_BrightContrastSaturation>();
@@ -176,10 +164,10 @@ public class ServiceTests
                 catch (SocketException) { Thread.Sleep(100); }
             }
             Environment.SetEnvironmentVariable("GAME_FTP", "ftp://127.0.0.1:" + port + "/analytics_users/");
-            string data = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+            string data = Game.Data();
             foreach (string line in new[] { "\n9;ButtonPlay\n", "\n9;ButtonPlay;ButtonPlay\n" })
             {
-                Host host = Start(data);
+                Host host = Game.Start(data);
                 host.Command("click ButtonPlay");
                 host.Wait(3);
                 WaitUpload();
@@ -200,7 +188,7 @@ public class ServiceTests
     [Fact]
     public void LeavingOptionsSendsConfigOptionWithItsEightParameters()
     {
-        Host host = Start();
+        Host host = Game.Start(Game.Data());
         int sent = Events("Config_option");
         foreach (string button in new[] { "ButtonOption", "ButtonMusic", "ButtonBack" })
         {

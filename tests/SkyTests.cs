@@ -7,15 +7,6 @@ using Xunit;
 
 public class SkyTests
 {
-    static void Until(Host host, Func<bool> done, float seconds, float step = 0.5f)
-    {
-        for (float t = 0; !done(); t += step)
-        {
-            Assert.True(t < seconds, "still waiting after " + seconds + " s:\n" + host.Screen());
-            host.Wait(step);
-        }
-    }
-
     static InstanciateAsteroid Spawner => GameObject.FindWithTag("Instantiate").GetComponent<InstanciateAsteroid>();
     static GameObject[] SideObjects => GameObject.FindGameObjectsWithTag("AsteroidLateralV3");
     static GameObject Bolt => EngineLoop.AllObjects.FirstOrDefault(g => g.activeInHierarchy && g.GetComponent<Lightning>() != null);
@@ -29,37 +20,32 @@ public class SkyTests
         Console.SetError(log);
         try
         {
-            string data = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(data);
-            File.WriteAllText(Path.Combine(data, "PlayerPrefs.txt"), "stateTutoMusicSelectShowing\t1\n"
-                + string.Concat(Enumerable.Range(0, 6).Select(i => "numTutoShowing" + i + "\t1\n")));
-            Environment.SetEnvironmentVariable("GAME_DATA", data);
-            Host host = new Host();
+            Host host = Game.Start(Game.Data());
             host.Command("click ButtonPlay");
             ShieldGestion.SetShield(); // no hit ends the run
             Story story = GameObject.Find("Story").GetComponent<Story>();
-            Until(host, () => story.maxLevelCall > 0, 5, 0.1f);
+            Game.Until(host, () => story.maxLevelCall > 0, 5, 0.1f);
             story.maxLevelCall = 22; // the ramp's next draw forces step 22, which arms the move into the sky
 
-            Until(host, () => story._sky.transform.parent.gameObject.activeSelf, 90);
+            Game.Until(host, () => story._sky.transform.parent.gameObject.activeSelf, 90);
             Assert.True(story.isLevelSky);
             Assert.NotNull(GameObject.Find("SKY"));
             Assert.Equal(0, story.levelSky);
             story.levelSky = 7; // so the first sky level is 8: side walls and super speed with lightning
-            Until(host, () => story.levelSky == 8, 10, 0.1f);
+            Game.Until(host, () => story.levelSky == 8, 10, 0.1f);
             GameObject wall = Spawner.GetAsteroidL(0);
             Assert.True(wall.activeInHierarchy && wall.transform.position.z > 8000);
             story.levelSky = 11; // the next, 12, has no side walls
 
             GameObject bolt = null;
-            Until(host, () => (bolt = Bolt) != null, 5, 0.1f);
-            Until(host, () => bolt == null, 5, 0.1f); // it removes itself after its lifeTime (game time, slowed in super speed)
+            Game.Until(host, () => (bolt = Bolt) != null, 5, 0.1f);
+            Game.Until(host, () => bolt == null, 5, 0.1f); // it removes itself after its lifeTime (game time, slowed in super speed)
 
             // The walls come in to their place beside the ship and stay (StopMoveAsteroidLv2).
-            Until(host, () => wall.transform.position.z == 0, 15);
+            Game.Until(host, () => wall.transform.position.z == 0, 15);
             Assert.True(story.lateralIsEnable);
             Assert.NotEmpty(SideObjects);
-            Until(host, () => Spawner.CheickPresentASteroid() > 0, 10);
+            Game.Until(host, () => Spawner.CheickPresentASteroid() > 0, 10);
             Asteroid[] far = Spawner.GetContainAsteroid().GetComponentsInChildren<Asteroid>().Where(a => a.transform.position.z > 2000).ToArray();
             Assert.NotEmpty(far);
             float[] z = far.Select(a => a.transform.position.z).ToArray();
@@ -68,8 +54,8 @@ public class SkyTests
             for (int i = 0; i < far.Length; i++) Assert.True(far[i] == null || far[i].transform.position.z < z[i] - 300);
 
             // Level 12 sends them out behind the ship and hides them (StopMoveGetOutAsteroidLv2).
-            Until(host, () => story.levelSky == 12, 40);
-            Until(host, () => !wall.activeSelf, 15);
+            Game.Until(host, () => story.levelSky == 12, 40);
+            Game.Until(host, () => !wall.activeSelf, 15);
             Assert.False(story.lateralIsEnable);
             Assert.True(wall.transform.position.z < -10000);
             host.Wait(2);
@@ -77,7 +63,7 @@ public class SkyTests
 
             // Level 13 brings them back; paused, nothing more is sent; the menu removes the side objects.
             story.levelSky = 12;
-            Until(host, () => story.levelSky == 13 && SideObjects.Length > 0, 40);
+            Game.Until(host, () => story.levelSky == 13 && SideObjects.Length > 0, 40);
             Assert.True(wall.activeInHierarchy);
             host.Command("key Escape");
             host.Wait(0.5f);
