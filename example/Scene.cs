@@ -1,5 +1,5 @@
 // The host's part: builds the game's scene, each object that the code finds by name or tag with its components and the fields
-// its jobs read (shared/reference/SCENE.md). Prefabs are inactive templates; art is blank placeholders.
+// its jobs read (shared/reference/SCENE.md). Prefabs are templates kept out of the running scene; art is blank placeholders.
 using System;
 using System.Reflection;
 using UnityEngine;
@@ -21,7 +21,6 @@ public static partial class Scene
         ui.transform.position = MenuOrigin;
         GameObject camMenu = Obj("CameraMenu2D", "CameraMenu2D", ui);
         camMenu.transform.localPosition = new Vector3(0, 0, -10);
-        GameObject glitch = camMenu;
         // A 2D camera: ScrollBar moves its thumb to the pointer's world y (ScreenToWorldPoint), which a perspective camera puts at the camera.
         Camera camera2D = Add<Camera>(camMenu);
         camera2D.orthographic = true;
@@ -30,7 +29,7 @@ public static partial class Scene
         Add<GlowEffect>(camMenu);
 
         Cameras(vr);
-        Menu menu = BuildMenu(ui, glitch, vr);
+        BuildMenu(ui, camMenu, vr);
         World(ui);
         Asteroids();
         Ship();
@@ -95,7 +94,7 @@ public static partial class Scene
     }
 
     // --- the menu and its buttons
-    static Menu BuildMenu(GameObject ui, GameObject cam2D, bool vr)
+    static void BuildMenu(GameObject ui, GameObject cam2D, bool vr)
     {
         GameObject go = Obj("Menu", "Menu");
         Menu menu = Add<Menu>(go);
@@ -132,7 +131,6 @@ public static partial class Scene
         menu.textAbout = Obj("TextAbout", "Untagged", ui);
         menu.matFade = new Material();
         menu.spaceShip = Obj("SpaceShipMenu");
-        return menu;
     }
 
     // --- the game world: ship, asteroids, walls, sky, effects

@@ -76,7 +76,6 @@ public class InstanciateAsteroid : MonoBehaviour
             Destroy(containAsteroidClone);
         }
         containAsteroidClone = Instantiate(containAsteroid);
-        containAsteroidClone.SetActive(true);
         containAsteroidClone.transform.SetParent(transform);
     }
 
@@ -140,13 +139,12 @@ public class InstanciateAsteroid : MonoBehaviour
     }
 
     /// <summary>
-    /// The prefab is an inactive template: the copy is switched on, put in the container at the
-    /// spawn depth, then set up through Asteroid's own Init and ChangeScale.
+    /// The copy of the prefab is put in the container at the spawn depth, then set up through
+    /// Asteroid's own Init and ChangeScale.
     /// </summary>
     Asteroid InstanceAsteroid(GameObject prefab, float posX, int scale)
     {
         GameObject aste = Instantiate(prefab);
-        aste.SetActive(true);
         aste.transform.SetParent(containAsteroidClone.transform);
         aste.transform.position = new Vector3(posX, 0f, instancePosZ);
         Asteroid asteroid = aste.GetComponent<Asteroid>();
@@ -242,7 +240,6 @@ public class InstanciateAsteroid : MonoBehaviour
     void InstanceAsteroidOther(GameObject prefab)
     {
         GameObject other = Instantiate(prefab);
-        other.SetActive(true);
         other.transform.SetParent(containAsteroidClone.transform);
         other.transform.position = new Vector3(RandomPosX(), 0f, instancePosZ);
     }

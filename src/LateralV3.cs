@@ -52,7 +52,6 @@ public class LateralV3 : MonoBehaviour
     void InstanceOne(float posX)
     {
         GameObject lateral = Instantiate(asteroidLateralV3);
-        lateral.SetActive(true);
         lateral.transform.SetParent(_instance.GetContainAsteroid().transform);
         lateral.transform.position = new Vector3(posX, 0f, _instance.instancePosZ);
     }

@@ -14,7 +14,6 @@ public class Lightning : MonoBehaviour
     {
         boltStart = start;
         boltEnd = end;
-        gameObject.SetActive(true);
         Destroy(gameObject, lifeTime);
     }
 }

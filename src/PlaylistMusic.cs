@@ -10,7 +10,7 @@ public class PlaylistMusic : MonoBehaviour {
 	public GameObject containt;
 	public GameObject camPlaylist;
 	public ScrollBar scrollBar;
-	// Inactive templates: a song (TextMesh, collider, ItemMusicMP3 with its icons, tag "ItemMusic"),
+	// Prefabs: a song (TextMesh, collider, ItemMusicMP3 with its icons, tag "ItemMusic"),
 	// a section title (TextMesh) and the back button ("ButtonBack", TextMesh, collider, tag "Button").
 	public GameObject prefabItemMusic;
 	public GameObject prefabTextMusic;
@@ -47,7 +47,6 @@ public class PlaylistMusic : MonoBehaviour {
 		row.transform.SetParent (containt.transform, false);
 		row.transform.localPosition = new Vector3 (row.transform.localPosition.x, -numberPosInPlayList * spaceBetweenRow, row.transform.localPosition.z);
 		row.GetComponent<TextMesh> ().text = text;
-		row.SetActive (true);
 		numberPosInPlayList++;
 		return row;
 	}

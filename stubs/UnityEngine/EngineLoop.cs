@@ -163,7 +163,8 @@ namespace UnityEngine
             coroutines.Remove(c);
         }
 
-        internal static void StopCoroutinesUnder(GameObject go)
+        // Coroutines stop with their object: those whose owner is no longer active in the hierarchy.
+        internal static void StopInactiveCoroutines()
         {
             coroutines.RemoveAll(c => !c.owner.gameObject.activeInHierarchy);
         }

@@ -34,7 +34,7 @@ namespace UnityEngine
             if (activeSelfField == value) return;
             activeSelfField = value;
             if (value && activeInHierarchy) EngineLoop.Awaken(this);
-            if (!value) EngineLoop.StopCoroutinesUnder(this);
+            if (!value) EngineLoop.StopInactiveCoroutines();
         }
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
