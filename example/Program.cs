@@ -173,7 +173,7 @@ public class Host
     // In VR the player turns the head: the rig moves so that its gaze cursor rests on the named object.
     public string Gaze(string name)
     {
-        GameObject rig = GameObject.Find("CameraMenuVR"), target = GameObject.Find(name);
+        GameObject rig = GameObject.Find("CameraMenuVR"), target = Find(name);
         if (rig == null || target == null) return "nothing to gaze at: " + name + "\n";
         Transform cursor = rig.GetComponent<ControlModeVR>().Cursor;
         rig.transform.position += target.transform.position - cursor.position;
@@ -194,7 +194,8 @@ public class Host
         foreach (GameObject go in new List<GameObject>(EngineLoop.AllObjects))
         {
             TextMesh mesh = go.GetComponent<TextMesh>();
-            if (mesh != null && go.activeInHierarchy && !string.IsNullOrWhiteSpace(mesh.text))
+            Renderer shown = go.GetComponent<Renderer>();
+            if (mesh != null && go.activeInHierarchy && (shown == null || shown.enabled) && !string.IsNullOrWhiteSpace(mesh.text))
                 text.AppendLine(go.name + ": " + mesh.text.Replace("\n", " / "));
         }
         return text.ToString();

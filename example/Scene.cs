@@ -32,8 +32,8 @@ public static partial class Scene
         BuildMenu(ui, camMenu, vr);
         World(ui);
         Asteroids();
-        Ship();
-        MusicList();
+        Ship(vr);
+        MusicList(vr);
         Screens(ui, vr);
         Audio();
         BuildStory(ui);
@@ -114,7 +114,7 @@ public static partial class Scene
         menu.buttonLearderboard = Button("ButtonLeaderboards", ui);
         menu.buttonAcheivement = Button("ButtonAcheivement", ui);
         menu.buttonVersionPro = Button("ButtonVersionPro", ui);
-        menu.buttonVersionProInGame = Text("VersionProInGame", ui);
+        menu.buttonVersionProInGame = Language(Text("VersionProInGame", ui), InitLanguage.TypeText.continueInVersionPro);
         menu.buttonVRModeIO = Obj("VRModeIO", "Untagged", ui);
         Button(vr ? "ButtonVRModeExit" : "ButtonVRMode", menu.buttonVRModeIO);
         menu.buttonPause = Button("ButtonPause", ui);
@@ -126,7 +126,7 @@ public static partial class Scene
         menu.backGroundMenu = Obj("BackGroundMenu", "Untagged", ui);
         menu.backGroundBlack = Obj("BackGroundBlack", "Untagged", ui);
         menu.backGroundBlackMenu = Obj("BackGroundBlackMenu", "Untagged", ui);
-        menu.tutoSelectMusic = Text("TutoSelectMusic", ui);
+        menu.tutoSelectMusic = Language(Text("TutoSelectMusic", ui), InitLanguage.TypeText.tutoSelectMusic);
         menu.nameText = Mesh("NameText", ui);
         menu.textAbout = Obj("TextAbout", "Untagged", ui);
         menu.matFade = new Material();
@@ -294,7 +294,7 @@ public static partial class Scene
     }
 
     // --- the ship and its lives
-    static void Ship()
+    static void Ship(bool vr)
     {
         // The ship's colliders and the game cameras follow the Player object.
         GameObject go = Obj("Player", "Player");
@@ -302,16 +302,18 @@ public static partial class Scene
         // Asteroids are 20 to 100 units wide, spread over a gap of more than 1000, and bars bob 65 units up and down.
         player.speed = 100;
         player.limitY = 100;
-        GameObject rig = Obj("CameraRig", "Untagged", go);
-        Add<CameraFilterPack_Drawing_Crosshatch>(rig).enabled = false;
-        Add<CameraFilterPack_Drawing_Manga4>(rig).enabled = false;
-        Add<CameraFilterPack_Drawing_Toon>(rig).enabled = false;
-        ControlCamsVR vr = Add<ControlCamsVR>(rig);
-        vr.TL = gameCam.transform;
-        vr.TR = gameCam2.transform;
-        player.transCam = rig.transform;
+        // transCam carries the drawing filters: the game camera, or in VR the rig whose ControlCamsVR names both eye cameras.
+        player.transCam = gameCam.transform;
+        if (vr)
+        {
+            GameObject rig = Obj("CameraRig", "Untagged", go);
+            ControlCamsVR eyes = Add<ControlCamsVR>(rig);
+            eyes.TL = gameCam.transform;
+            eyes.TR = gameCam2.transform;
+            player.transCam = rig.transform;
+        }
         foreach (string name in new[] { "GameCamera", "GameCamera2", "Colllider", "TurbulanceScript", "SpaceShip" })
-            GameObject.Find(name).transform.SetParent(name.StartsWith("Game") ? rig.transform : go.transform, true);
+            GameObject.Find(name).transform.SetParent(vr && name.StartsWith("Game") ? player.transCam : go.transform, true);
         FindMenu().ColliderPlayer.transform.SetParent(go.transform, true);
 
         GameObject health = Obj("Health", "Health");
@@ -323,7 +325,7 @@ public static partial class Scene
     }
 
     // --- the music list, in front of its own camera, and the daily songs' list
-    static void MusicList()
+    static void MusicList(bool vr)
     {
         GameObject root = Obj("PlayListMusic");
         root.transform.position = ListOrigin;
@@ -339,6 +341,8 @@ public static partial class Scene
         bar.transform.localPosition = new Vector3(8.5f, 2, 0);
         Add<BoxCollider>(bar).size = new Vector3(0.5f, 0.5f, 0.2f);
         list.scrollBar = Add<ScrollBar>(bar);
+        // In VR the head's pitch scrolls the list.
+        if (vr) list.scrollBar.Cam3DVR = GameObject.Find("CameraMenuVR").GetComponent<ControlModeVR>().cams3D.transform;
 
         list.prefabItemMusic = Template("ItemMusic");
         list.prefabItemMusic.tag = "ItemMusic";
@@ -370,7 +374,7 @@ public static partial class Scene
 
         GameObject rate = Obj("RateDialogPopUp", "Untagged", ui);
         Add<RatingApp>(rate).rateText = Mesh("RateText", rate);
-        Add<InitLanguage>(rate).typeText = InitLanguage.TypeText.RatingApp;
+        Language(rate, InitLanguage.TypeText.RatingApp);
         Add<GestionAbout>(menu.textAbout);
         Add<LoadingLevelGame>(Obj("LoadingLevel"));
         Add<PluginAndroidEric>(Obj("PluginAndroid"));
@@ -485,8 +489,11 @@ public static partial class Scene
         Add<MeshRenderer>(show.LifeMessage);
         story.displayNumberLevel = level;
         story._sky = skyRef;
+        // In Story's order: left/right, up/down, both, slower, destroyer, shield.
+        InitLanguage.TypeText[] tutoTexts = { InitLanguage.TypeText.tutoRotX, InitLanguage.TypeText.tutoRotY, InitLanguage.TypeText.tutoRotXY,
+            InitLanguage.TypeText.tutoSlower, InitLanguage.TypeText.tutoDestroyer, InitLanguage.TypeText.tutoShield };
         story.ShowTextTuto = new GameObject[6];
-        for (int i = 0; i < 6; i++) story.ShowTextTuto[i] = Text("TextTuto" + i, ui);
+        for (int i = 0; i < 6; i++) { story.ShowTextTuto[i] = Language(Text("TextTuto" + i, ui), tutoTexts[i]); story.ShowTextTuto[i].SetActive(false); }
         story.multipleForSuperSpeed = 1;
         story.timetoEnableCol = 1000;
     }
@@ -586,6 +593,13 @@ public static partial class Scene
     static GameObject Template(string name)
     {
         return Obj(name, "Untagged", prefabs);
+    }
+
+    // A text that InitLanguage writes in the device language.
+    static GameObject Language(GameObject go, InitLanguage.TypeText type)
+    {
+        Add<InitLanguage>(go).typeText = type;
+        return go;
     }
 
     static TextMesh Mesh(string name, GameObject parent) { return Text(name, parent).GetComponent<TextMesh>(); }

@@ -59,8 +59,8 @@ public class DowloadLocalMusic : MonoBehaviour
 
     private void SaveTotalDownload()
     {
-        PlayerPrefs.SetInt("_totalDownload",totalDownload);
         totalDownload++;
+        PlayerPrefs.SetInt("_totalDownload",totalDownload);
         if (totalDownload >= 15)
         {
             GoogleServices.UnlockAchievement("YOUR_ACHIEVEMENT_ID");
@@ -748,6 +748,7 @@ public class DowloadLocalMusic : MonoBehaviour
                         // rest.
                         GoDownloadProgress.transform.localScale = new Vector3(DATAdownload.progress / 2F, 1, 1);
                         yield return 0;
+                        if (DATAdownload == null) yield break; // cancelled
                     }
                     if (DATAdownload.GetAudioClip().length > 0)
                     {
@@ -803,6 +804,7 @@ public class DowloadLocalMusic : MonoBehaviour
             {
                 GoDownloadProgress.transform.localScale = new Vector3(DATAdownload.progress / 2F, 1, 1);
                 yield return 0;
+                if (DATAdownload == null) yield break; // cancelled
             }
             GoDownloadText.GetComponent<TextMesh>().text = "data filtering";
             playlistmusic.ResetFontZiseAll();
@@ -821,6 +823,7 @@ public class DowloadLocalMusic : MonoBehaviour
         if (DATAdownload != null)
         {
             yield return new WaitForSeconds(0.5F);
+            if (DATAdownload == null) yield break; // cancelled
             clip = DATAdownload.GetAudioClip();
             Debug.Log("clip.samples " + clip.samples);
             if (clip.length != 0)
@@ -877,7 +880,7 @@ public class DowloadLocalMusic : MonoBehaviour
             GameObject.Find("CameraMenuVR").GetComponent<ControlModeVR>().SetColorMusicSelected();
         }
         downloading = false;
-        // Clearing the reference makes a later Player step see no download.
+        // Clearing the reference makes a later Player step see no download and end there.
         DATAdownload = null;
     }
 

@@ -1989,10 +1989,12 @@ public class Menu : MonoBehaviour {
 			_score.maxCombosText.text = _score.maxCombos.ToString ();
 			_score.maxLevelText.GetComponent<TextMesh>().text=_story.GetNumberLevel().ToString();
 
-			// The end work runs once the counted value has passed the current score. This is
-			// strictly greater, so the counter overshoots by at most one step.
+			// The end work runs once the counted value has passed the current score; the final
+			// score is then the current score itself.
 			if (_score.scoreFinalInt>(int)(_score.scoreCurrent) ) {
 				Debug.Log ("TransitionEnd");
+				_score.scoreFinalInt=(int)(_score.scoreCurrent);
+				_score.scoreFinalText.text = convertIntToString (_score.scoreFinalInt);
 
 
 			
@@ -2459,7 +2461,7 @@ public class Menu : MonoBehaviour {
 
 			new Firebase.Analytics.Parameter(Analytics.Paramters.continue_life.ToString(),_lifeAfterDeath.GetCurrentLife())
 		};
-		Analytics.SetEventAnalytics (Analytics.Event.Button_restart);
+		Analytics.SetEventAnalytics (Analytics.Event.Button_restart,parameter);
 		GameObject.Find("containAsteroid(Clone)").GetComponent<ContainAsteroid>().PlayMoving();
 		_story.ResetInterm2 ();
 		TimeGestion.SetRestart ();

@@ -130,15 +130,14 @@ public class Option : MonoBehaviour {
         // outside 1 to 5.
         _player.sensibility = Mathf.Pow( (float)sensibility,3f) / 27f;
 
-        // Level 2 is lower than level 1 here (0.1 against 0.7), so the levels are not monotonic in
-        // the value they give the player.
+        // Each level steers more than the one before it.
         if (sensibility==1)
         {
             _player.sensibility = 0.7f;
         }
         if (sensibility == 2)
         {
-            _player.sensibility = 0.1f;
+            _player.sensibility = 1.0f;
         }
         if (sensibility == 3)
         {

@@ -164,6 +164,7 @@ public class MusicListTests
             Until(host, () => !Dlm.downloading);
             Assert.Equal("my song", Source.clip.name);
             Assert.Equal(300 * 1152, Source.clip.samples);
+            Assert.Equal(1, PlayerPrefs.GetInt("_totalDownload")); // the pick is counted, then saved
         }
         finally { File.Delete(file); }
     }
@@ -171,6 +172,8 @@ public class MusicListTests
     [Fact]
     public void BackDuringADownloadCancelsIt()
     {
+        TextWriter stderr = Console.Error;
+        StringWriter log = new StringWriter();
         Serve(true);
         try
         {
@@ -178,6 +181,7 @@ public class MusicListTests
             AudioClip before = Source.clip;
             host.Command("click Daily song 1");
             Until(host, () => host.Screen().Contains("DownloadText: online music Downloading"));
+            Console.SetError(log);
             Assert.Equal("", host.Command("click Containt/ButtonBack"));
             host.Wait(1);
             Assert.False(Dlm.downloading);
@@ -186,8 +190,13 @@ public class MusicListTests
             Assert.DoesNotContain("DownloadText", host.Screen());
             Assert.Same(before, Source.clip);
             Assert.Equal(0, PlayerPrefs.GetInt("songPlayOnce_http://music-server.example/daily/1.mp3"));
+            Assert.DoesNotContain("Exception", log.ToString());
+            // A later pick still plays.
+            host.Command("click Song1");
+            Until(host, () => !Dlm.downloading);
+            Assert.Same(GameObject.FindWithTag("Music").GetComponent<Music>().sound[1], Source.clip);
         }
-        finally { Servers.MusicServer.Stop(); }
+        finally { Console.SetError(stderr); Servers.MusicServer.Stop(); }
     }
 
     [Fact]

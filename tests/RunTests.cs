@@ -44,7 +44,7 @@ public class RunTests
             Host host = Play();
             ShieldGestion.SetShield(); // the ship holds a shield all along, so no hit ends the run
             host.Wait(6);
-            Assert.Contains("LEVEL 1", host.Screen());
+            Assert.Contains("level: 1", host.Screen());
             Asteroid[] first = Asteroids;
             Assert.NotEmpty(first);
             Assert.Equal(Spawner.transform, Spawner.GetContainAsteroid().transform.parent);
@@ -63,7 +63,7 @@ public class RunTests
             Assert.True(Spawner.CheickPresentASteroid() > 0);
             Assert.True(powerUps.Count >= 2, powerUps.Count + " power-ups");
             Game.Until(host, () => Spawner.CheickPresentASteroid() == 0, 10);
-            Assert.Contains("LEVEL 1", host.Screen());
+            Assert.Contains("level: 1", host.Screen());
             Game.Until(host, () => Shows(host, "LEVEL 2"), 10);
         }
         finally
@@ -82,6 +82,7 @@ public class RunTests
         Assert.NotEmpty(onScreen);
         Spawner.InstanceAsteroidDestroyer();
         GameObject destroyer = PowerUps.Where(g => g.tag == "AsteroidDestroyer").OrderBy(g => g.transform.position.z).Last();
+        Assert.Equal(1f, destroyer.transform.lossyScale.x, 3); // its own size inside the 130-scaled container
         destroyer.transform.position = GameObject.Find("Colllider").transform.position; // it reaches the ship
         host.Wait(1);
         Assert.True(destroyer == null);
@@ -145,7 +146,8 @@ public class RunTests
         string screen = host.Screen();
         int saved = PlayerPrefs.GetInt("scoresMulti0");
         Assert.Contains("ScoreFinal: " + saved, screen);
-        Assert.True(saved > 0 && saved >= (int)GameObject.FindWithTag("Score").GetComponent<Score>().scoreCurrent);
+        Assert.True(saved > 0);
+        Assert.Equal((int)GameObject.FindWithTag("Score").GetComponent<Score>().scoreCurrent, saved); // the run's own score, not the count-up's
         Assert.Equal("AB", PlayerPrefs.GetString("namesMulti0"));
         Assert.Contains("ButtonRestart: ", screen);
         Assert.Contains("lives: 0", screen);
@@ -180,6 +182,10 @@ public class RunTests
             PlayUntilHit(host, "");
             host.Command("click ButtonRestart");
             Game.Until(host, () => Shows(host, "state: game"), 5);
+            Firebase.Analytics.Parameter[] sent;
+            lock (Firebase.Analytics.FirebaseAnalytics.events) sent = Firebase.Analytics.FirebaseAnalytics.events.Last(e => e.Key == "Button_restart").Value;
+            Assert.Equal(new[] { "Level", "continue_life" }, sent.Select(p => p.Name));
+            Assert.Equal(11L, sent[1].Value);
             Assert.Equal(12, Lives);
             Assert.Contains("score: 0", host.Screen());
             Game.Until(host, () => Shows(host, "level: 1"), 5);

@@ -96,6 +96,26 @@ public class ScreenTests
         Assert.True(CurrentMenu().VRmode);
         Assert.Contains("ButtonVRModeExit: ButtonVRModeExit", host.Screen());
 
+        // The music list opens, and looking down scrolls it.
+        TextWriter stderr = Console.Error;
+        StringWriter log = new StringWriter();
+        Console.SetError(log);
+        try
+        {
+            Assert.Equal("", host.Command("gaze ButtonMp3"));
+            host.Wait(3);
+            Assert.Contains("state: mp3", host.Screen());
+            PluginAndroidEric.accel = new Vector3(0, 0, 50);
+            host.Wait(2);
+            Assert.True(GameObject.Find("scrollbar").transform.localPosition.y < 1);
+        }
+        finally { Console.SetError(stderr); PluginAndroidEric.accel = Vector3.zero; }
+        Assert.DoesNotContain("Exception", log.ToString());
+        host.Wait(1);
+        Assert.Equal("", host.Command("gaze ButtonBack"));
+        host.Wait(3);
+        Assert.Contains("state: menu", host.Screen());
+
         Assert.Equal("", host.Command("gaze ButtonVRModeExit"));
         host.Wait(3);
         Assert.False(CurrentMenu().VRmode);

@@ -135,6 +135,7 @@ public class ServiceTests
 
         host.Command("click ButtonGoogleServices");
         host.Wait(1);
+        Assert.DoesNotContain("COMBO", host.Screen()); // the run's texts are hidden
         string boards = Printed(host, "click ButtonLeaderboards"), achievements = Printed(host, "click ButtonAcheivement");
         foreach (var s in Social.reportedScores) Assert.Contains("leaderboard " + s.Key + " " + s.Value + "\n", boards);
         Assert.Contains("achievement ACHIEVEMENT_ID_SUPER_COMBO 100\n", achievements);
@@ -186,15 +187,24 @@ public class ServiceTests
     }
 
     [Fact]
-    public void LeavingOptionsSendsConfigOptionWithItsEightParameters()
+    public void OptionsSetSensitivityAndFilterAndLeavingSendsConfigOptionWithItsEightParameters()
     {
         Host host = Game.Start(Game.Data());
         int sent = Events("Config_option");
-        foreach (string button in new[] { "ButtonOption", "ButtonMusic", "ButtonBack" })
+        Option option = GameObject.FindWithTag("Option").GetComponent<Option>();
+        float[] steer = new float[6];
+        CameraFilterPack_Drawing_Toon toon = GameObject.Find("GameCamera").GetComponent<CameraFilterPack_Drawing_Toon>();
+        // Sensitivity 3 steps through 4, 5, 1, 2 back to 3; the screen filter through Crosshatch, Manga and Toon to NOTHING.
+        foreach (string button in new[] { "ButtonOption", "ButtonMusic", "ButtonSensibility", "ButtonSensibility", "ButtonSensibility",
+            "ButtonSensibility", "ButtonSensibility", "ButtonScreenFilter", "ButtonScreenFilter", "ButtonScreenFilter", "ButtonScreenFilter", "ButtonBack" })
         {
+            if (button == "ButtonScreenFilter") Assert.Equal(option.modeScreenFilter == 3, toon.enabled);
             host.Command("click " + button);
             host.Wait(1);
+            steer[option.sensibility] = GameObject.FindWithTag("Player").GetComponent<Player>().sensibility;
         }
+        Assert.False(toon.enabled);
+        for (int level = 2; level <= 5; level++) Assert.True(steer[level] > steer[level - 1], "level " + level + " steers " + steer[level]);
         Assert.Equal(sent + 1, Events("Config_option"));
         Parameter[] p;
         lock (FirebaseAnalytics.events) p = FirebaseAnalytics.events.Last(e => e.Key == "Config_option").Value;

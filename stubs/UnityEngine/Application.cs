@@ -18,7 +18,14 @@ namespace UnityEngine
             get { return persistentPath; }
             set { persistentPath = value; PlayerPrefs.Reload(); }
         }
-        public static SystemLanguage systemLanguage = SystemLanguage.English;
+        // The machine's language, from LANG (fr_FR.UTF-8: French); English where it names none of the listed ones.
+        public static SystemLanguage systemLanguage = Language(System.Environment.GetEnvironmentVariable("LANG"));
+        static SystemLanguage Language(string lang)
+        {
+            // ISO 639-1 codes in the order of SystemLanguage.
+            int i = System.Array.IndexOf(new[] { "ar", "zh", "en", "fr", "de", "it", "ja", "pt", "ru", "es" }, (lang ?? "").Split('_', '.')[0]);
+            return i < 0 ? SystemLanguage.English : (SystemLanguage)i;
+        }
         public static readonly List<string> openedUrls = new List<string>();
         public static bool quitting;
 

@@ -16,16 +16,23 @@ namespace UnityEngine
         public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
 
-        // Keeps the world position, as Unity's SetParent does by default.
+        // Keeps the world position, rotation and scale, as Unity's SetParent does by default.
         public void SetParent(Transform newParent) { SetParent(newParent, true); }
         public void SetParent(Transform newParent, bool worldPositionStays)
         {
             Vector3 pos = position;
             Quaternion rot = rotation;
+            Vector3 scale = lossyScale;
             if (parentField != null) parentField.children.Remove(this);
             parentField = newParent;
             if (newParent != null) newParent.children.Add(this);
-            if (worldPositionStays) { position = pos; rotation = rot; }
+            if (worldPositionStays)
+            {
+                position = pos;
+                rotation = rot;
+                Vector3 s = newParent == null ? Vector3.one : newParent.lossyScale;
+                localScale = new Vector3(s.x == 0 ? 0 : scale.x / s.x, s.y == 0 ? 0 : scale.y / s.y, s.z == 0 ? 0 : scale.z / s.z);
+            }
             if (gameObject.activeInHierarchy) EngineLoop.Awaken(gameObject);
         }
 
