@@ -88,7 +88,7 @@ public class ScreenTests
     }
 
     [Fact]
-    public void VRModeButtonLoadsTheVRSceneAndTheGazeOnExitLoadsTheNormalOne()
+    public void VRModeButtonLoadsTheVRSceneWhoseListScrollsByTheHeadAndTheGazeOnExitLoadsTheNormalOne()
     {
         Host host = Game.Start(Game.Data());
         host.Command("click ButtonVRMode");
@@ -105,7 +105,7 @@ public class ScreenTests
             Assert.Equal("", host.Command("gaze ButtonMp3"));
             host.Wait(3);
             Assert.Contains("state: mp3", host.Screen());
-            PluginAndroidEric.accel = new Vector3(0, 0, 50);
+            PluginAndroidEric.accel = new Vector3(0, 0, 50); // the head pitched 50° down (multiple 1)
             host.Wait(2);
             Assert.True(GameObject.Find("scrollbar").transform.localPosition.y < 1);
         }
