@@ -30,8 +30,7 @@ namespace UnityEngine
             {
                 position = pos;
                 rotation = rot;
-                Vector3 s = newParent == null ? Vector3.one : newParent.lossyScale;
-                localScale = new Vector3(s.x == 0 ? 0 : scale.x / s.x, s.y == 0 ? 0 : scale.y / s.y, s.z == 0 ? 0 : scale.z / s.z);
+                localScale = newParent == null ? scale : Divide(scale, newParent.lossyScale);
             }
             if (gameObject.activeInHierarchy) EngineLoop.Awaken(gameObject);
         }
@@ -60,9 +59,13 @@ namespace UnityEngine
         public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
         public Vector3 InverseTransformPoint(Vector3 p)
         {
-            Vector3 local = Quaternion.Inverse(rotation) * (p - position);
-            Vector3 s = lossyScale;
-            return new Vector3(s.x == 0 ? 0 : local.x / s.x, s.y == 0 ? 0 : local.y / s.y, s.z == 0 ? 0 : local.z / s.z);
+            return Divide(Quaternion.Inverse(rotation) * (p - position), lossyScale);
+        }
+
+        // Component by component; a zero scale gives 0.
+        static Vector3 Divide(Vector3 v, Vector3 s)
+        {
+            return new Vector3(s.x == 0 ? 0 : v.x / s.x, s.y == 0 ? 0 : v.y / s.y, s.z == 0 ? 0 : v.z / s.z);
         }
     }
 }
