@@ -413,6 +413,8 @@ public static partial class Scene
     {
         GameObject go = Template(name);
         go.tag = name;
+        // A pick-up keeps its own size in the 130-scaled container: 40 units, on the asteroids' scale.
+        go.transform.localScale = new Vector3(40, 40, 40);
         Add<T>(go);
         Add<BoxCollider>(go).isTrigger = true;
         return go;

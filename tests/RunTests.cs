@@ -82,7 +82,7 @@ public class RunTests
         Assert.NotEmpty(onScreen);
         Spawner.InstanceAsteroidDestroyer();
         GameObject destroyer = PowerUps.Where(g => g.tag == "AsteroidDestroyer").OrderBy(g => g.transform.position.z).Last();
-        Assert.Equal(1f, destroyer.transform.lossyScale.x, 3); // its own size inside the 130-scaled container
+        Assert.Equal(40f, destroyer.transform.lossyScale.x, 3); // its template's size inside the 130-scaled container
         destroyer.transform.position = GameObject.Find("Colllider").transform.position; // it reaches the ship
         host.Wait(1);
         Assert.True(destroyer == null);
