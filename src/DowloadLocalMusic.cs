@@ -2,6 +2,7 @@ using System.IO;
 using System.Collections;
 using System.Collections.Generic;
 using System.Net;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -140,14 +141,13 @@ public class DowloadLocalMusic : MonoBehaviour
     //each sample say if it's a pic or a valley 60 in one second
     private void WriteSampleInFile(float[] _samplestxt, string name)
     {
-        // Format: the first line is the value count, then one value per line. Both ToString here
-        // and float.Parse in the readers use the current culture, so the files must be written and
-        // read under the same number format.
+        // Format: the first line is the value count, then one value per line. Values are written
+        // and read in the invariant culture, so the files read the same under any locale.
         StreamWriter writer = File.CreateText("Assets/Resources/" + name + ".txt");
         writer.WriteLine(_samplestxt.Length.ToString());
         for (int i = 0; i < _samplestxt.Length; i++)
         {
-            writer.WriteLine(_samplestxt[i].ToString());
+            writer.WriteLine(_samplestxt[i].ToString(CultureInfo.InvariantCulture));
         }
         writer.Close();
     }
@@ -171,7 +171,7 @@ public class DowloadLocalMusic : MonoBehaviour
         for (int i = 0; i < sampleLenght; i++)
         {
             theLine = reader.ReadLine();
-            _samples[i] = float.Parse(theLine);
+            _samples[i] = float.Parse(theLine, CultureInfo.InvariantCulture);
         }
         GameObject.FindGameObjectWithTag("Music").GetComponent<Music>().SetFilteredSample(_samples, sampleBySecond);
     }
@@ -194,7 +194,7 @@ public class DowloadLocalMusic : MonoBehaviour
         for (int i = 0; i < sampleLenght; i++)
         {
             theLine = reader.ReadLine();
-            _samples[i] = float.Parse(theLine);
+            _samples[i] = float.Parse(theLine, CultureInfo.InvariantCulture);
             // This yields once every 501 values to keep frames short. The bar goes from 0.5 to 1
             // here because the first half belongs to the download step.
             if (count > 500) //for perfomence
@@ -213,6 +213,7 @@ public class DowloadLocalMusic : MonoBehaviour
 
         GoDownloadText.GetComponent<TextMesh>().text = string.Empty;
         GoDownloadText.SetActive(false);
+        GoDownloadProgress.transform.parent.gameObject.SetActive(false);
 
         // add admob
         GameObject.Find("Admob").GetComponent<Admob>().ShowInterstitial_Music();
@@ -360,7 +361,7 @@ public class DowloadLocalMusic : MonoBehaviour
             audios.clip.GetData(soundStereo, i * precision);
 
             //transform in mono
-            for (int j = 0; j < precision * 2 - 2; j += 2)
+            for (int j = 0; j < precision * 2; j += 2)
             {
                 sampleMono = (soundStereo[j] + soundStereo[j + 1]) / 2;
                 clipMono[j / 2] = sampleMono;
@@ -377,6 +378,7 @@ public class DowloadLocalMusic : MonoBehaviour
             }
 
             //rms value elevate for abscisse
+            rms = 0;
             for (int j = 0; j < precision; j++)
             {
                 rms += tempSampleFiltered[j] * tempSampleFiltered[j] * 1.7F;
@@ -440,7 +442,7 @@ public class DowloadLocalMusic : MonoBehaviour
             music.sound[_idMusic].GetData(soundStereo, i * precision);
 
             //transform in mono
-            for (int j = 0; j < precision * 2 - 2; j += 2)
+            for (int j = 0; j < precision * 2; j += 2)
             {
                 float sampleMono = (soundStereo[j] + soundStereo[j + 1]) / 2;
                 clipMono[j / 2] = sampleMono;
@@ -457,6 +459,7 @@ public class DowloadLocalMusic : MonoBehaviour
             }
 
             //rms value elevate for abscisse
+            rms = 0;
             for (int j = 0; j < precision; j++)
             {
                 rms += tempSampleFiltered[j] * tempSampleFiltered[j] * 1.7F;
@@ -647,7 +650,7 @@ public class DowloadLocalMusic : MonoBehaviour
             HttpWebRequest myRequest = (HttpWebRequest)WebRequest.Create("http://music-server.example/evvaniaServer.txt");
             myRequest.Timeout = 3000;
             myRequest.Credentials = CredentialCache.DefaultNetworkCredentials;
-            HttpWebResponse response = (HttpWebResponse)myRequest.GetResponse();
+            using HttpWebResponse response = (HttpWebResponse)myRequest.GetResponse();
             if (response.StatusCode == HttpStatusCode.OK)
             {
                 Debug.Log("CheckInternet ok");

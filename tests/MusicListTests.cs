@@ -82,8 +82,14 @@ public class MusicListTests
         Assert.Equal(30 * 8000 / (8000 / 61), curve.Length); // 61 values a second, windows of 131 samples
         Assert.True(curve.Max() > curve.Min() + 0.1f);        // the beat shows in the curve
 
-        host.Command("click Song1");
-        Until(host, () => !Dlm.downloading);
+        // It reads the same on a device whose locale writes numbers with a decimal comma.
+        System.Globalization.CultureInfo.DefaultThreadCurrentCulture = new System.Globalization.CultureInfo("fr-FR");
+        try
+        {
+            host.Command("click Song1");
+            Until(host, () => !Dlm.downloading);
+        }
+        finally { System.Globalization.CultureInfo.DefaultThreadCurrentCulture = null; }
         Music music = GameObject.FindWithTag("Music").GetComponent<Music>();
         Assert.Equal(curve, (float[])typeof(Music).GetField("filteredSample", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(music));
         host.Wait(1);
