@@ -45,6 +45,8 @@ public class EffectText : MonoBehaviour
         {
             CancelInvoke("IncreaseUnlock");
             CancelInvoke("RandomChar");
+            // The last refresh may have come before the last unlock, so the text is set whole.
+            _textMesh.text = originalText;
         }
     }
 
