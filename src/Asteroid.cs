@@ -282,6 +282,8 @@ public class Asteroid : MonoBehaviour
     void TransformToInitialScale()
     {
         transformToInitScale = true;
+        // The scale pulses in LateUpdate take the size saved before the zeroing as their base again.
+        initScale = initScale2;
         // The shock effects fire as the regrowth begins.
         GameObject.Find("TurbulanceScript").GetComponent<Turbulance>().AsteroidShockTurbulance();
         GameObject.FindGameObjectWithTag("Sound").GetComponent<Sound>().SoundAsteroidShock();
@@ -352,7 +354,7 @@ public class Asteroid : MonoBehaviour
                 _transChild.localPosition = new Vector3(_transChild.localPosition.x, currentPozYAsteroid, _transChild.localPosition.z);
                 if (Mathf.Abs(currentPozYAsteroid) < 0.1f)
                 {
-                    moveToCenter = false;
+                    moveToCenterSuprise = false;
                 }
             }
             if (moveToCenter)

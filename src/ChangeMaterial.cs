@@ -86,10 +86,11 @@ public class ChangeMaterial: MonoBehaviour
             }
             if (_story.lateralIsEnable && _story.isLevelSky)
             {
-                // Red rises with rms while blue falls as 1/rms; an rms of 0.5 doubles the blue.
+                // Red rises with rms while blue falls as 1/rms; an rms of 0.5 doubles the blue. A
+                // silent passage counts as an rms of 0.1, so the blue stays finite.
                 matLateralV3.color = new Color(colorLateralV3.r * rmsSmooth + 0.1f,
                                    colorLateralV3.g,
-                                     colorLateralV3.b / rmsSmooth);
+                                     colorLateralV3.b / Mathf.Max(rmsSmooth, 0.1f));
             }
         }
 

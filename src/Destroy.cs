@@ -15,7 +15,7 @@ public class Destroy : MonoBehaviour
 
     }
 
-    void OnTriggertCollider(Collider hit)
+    void OnTriggerEnter(Collider hit)
     {
         // Removes only objects tagged Asteroid. Anything else touching the trigger is left alone.
         if(hit.tag=="Asteroid")

@@ -130,6 +130,9 @@ public class MoveItemScreenByColliderV2 : MonoBehaviour {
 		Color tempColor = mat.color;
 		tempColor.a = 1;
 		mat.color = tempColor;
+		// A chain still pending from an earlier blink is stopped, so only one runs.
+		CancelInvoke ("TextRedOn");
+		CancelInvoke ("TextYellowOn");
 		TextRedOn ();
 		meshRender.enabled = true;
 		// Restarting the blink resets the 2 second timer instead of stacking another stop.

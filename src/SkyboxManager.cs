@@ -41,7 +41,7 @@ public class SkyboxManager : MonoBehaviour
         brightnessSkyBox=10f;
         initScalePlanet= planet.transform.localScale;
         initRotPlanet=planet.transform.rotation;
-        currentRotPlanet=planet.transform.rotation.y;
+        currentRotPlanet=planet.transform.localEulerAngles.x;
         // Hides the parent object once the initial planet scale and rotation have been captured.
         transform.parent.gameObject.SetActive(false);
 
@@ -79,7 +79,7 @@ public class SkyboxManager : MonoBehaviour
 
     public void SetCanMoveOffsetSkyBox(bool value)
     {
-        CanMoveOffsetSkyBox=false;
+        CanMoveOffsetSkyBox=value;
     }
     // Update is called once per frame
     void Update()

@@ -140,11 +140,11 @@ public class Turbulance : MonoBehaviour {
 
                 if (_player.ReturnModeAsteroid() == 1)
                 {
-                    _animator.SetLayerWeight(4, _instance.forceMoveAste / 8000);
+                    _animator.SetLayerWeight(2, _instance.forceMoveAste / 8000);
                 }
                 else
                 {
-                    _animator.SetLayerWeight(4, _instance.forceMoveAste / 3000);
+                    _animator.SetLayerWeight(2, _instance.forceMoveAste / 3000);
                 }
                 _animator.SetTrigger("turbuD");
                 StartCoroutine(MIfx.EnableFx(2));

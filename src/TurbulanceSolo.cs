@@ -96,11 +96,11 @@ public class TurbulanceSolo : MonoBehaviour
 
                 if (_player.ReturnModeAsteroid() == 1)
                 {
-                    _animator.SetLayerWeight(4, (_instance.forceMoveAste) / 8000f);
+                    _animator.SetLayerWeight(2, (_instance.forceMoveAste) / 8000f);
                 }
 
                 else {
-                    _animator.SetLayerWeight(4, (_instance.forceMoveAste) / 3000f);
+                    _animator.SetLayerWeight(2, (_instance.forceMoveAste) / 3000f);
                 }
                 _animator.SetTrigger("turbuD");
                 StartCoroutine(MIfx.EnableFx(2));

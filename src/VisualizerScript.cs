@@ -65,10 +65,11 @@ public class VisualizerScript : MonoBehaviour {
             for (int i = 0; i < visualizerObjectsT.Length; i++)
             {
                 // The target is minHeight plus the bin scaled by five times the range. For
-                // example, bin 0.01 gives 15 + 0.01 × 410 × 5 = 35.5. The clamped value is then
-                // divided by sensibility, which must not be zero.
-                newSize[i].z = Mathf.Clamp(Mathf.Lerp(newSize[i].z, (minHeight) + (spectrumData[i] * (maxHeight - minHeight)) * 5, updateSentivity * Time.deltaTime), minHeight, maxHeight) / sensibility;
-                visualizerObjectsT[i].localScale = newSize[i];
+                // example, bin 0.01 gives 15 + 0.01 × 410 × 5 = 35.5. The bar shows the clamped value
+                // divided by sensibility, which must not be zero; the next lerp starts from the
+                // clamped value.
+                newSize[i].z = Mathf.Clamp(Mathf.Lerp(newSize[i].z, (minHeight) + (spectrumData[i] * (maxHeight - minHeight)) * 5, updateSentivity * Time.deltaTime), minHeight, maxHeight);
+                visualizerObjectsT[i].localScale = new Vector3(newSize[i].x, newSize[i].y, newSize[i].z / sensibility);
             }
         }
     }

@@ -53,6 +53,13 @@ public class RunTests
             host.Wait(1);
             for (int i = 0; i < first.Length; i++) Assert.True(first[i].transform.position.z < z[i] - 300);
 
+            // An asteroid passing just below the ship shakes it on the down layer (2).
+            Animator shake = GameObject.Find("TurbulanceScript").GetComponent<Animator>();
+            Asteroid below = first.First(a => a != null);
+            below.transform.position = GameObject.Find("colliderD").transform.position + new Vector3(0, -1, 0);
+            host.Wait(0.1f);
+            Assert.True(shake.GetLayerWeight(2) > 0);
+
             // Past the ship the Destroyer removes them; power-ups come along every 5-10 s.
             var powerUps = new System.Collections.Generic.HashSet<GameObject>();
             Game.Until(host, () => { powerUps.UnionWith(PowerUps); return first.All(a => a == null); }, 15);

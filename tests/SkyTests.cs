@@ -31,8 +31,13 @@ public class SkyTests
             Assert.True(story.isLevelSky);
             Assert.NotNull(GameObject.Find("SKY"));
             Assert.Equal(0, story.levelSky);
-            story.levelSky = 7; // so the first sky level is 8: side walls and super speed with lightning
-            Game.Until(host, () => story.levelSky == 8, 10, 0.1f);
+            story.levelSky = 4; // level 5 lets the skybox's gradient scroll
+            Game.Until(host, () => story.levelSky == 5, 10, 0.1f);
+            story.levelSky = 7; // so the next sky level is 8: side walls and super speed with lightning
+            Game.Until(host, () => story.levelSky == 8, 40);
+            float offset = RenderSettings.skybox.GetTextureOffset("_Gradient_Color").x;
+            host.Wait(0.5f);
+            Assert.NotEqual(offset, RenderSettings.skybox.GetTextureOffset("_Gradient_Color").x); // the skybox fading in scrolls
             GameObject wall = Spawner.GetAsteroidL(0);
             Assert.True(wall.activeInHierarchy && wall.transform.position.z > 8000);
             story.levelSky = 11; // the next, 12, has no side walls
@@ -65,6 +70,10 @@ public class SkyTests
             story.levelSky = 12;
             Game.Until(host, () => story.levelSky == 13 && SideObjects.Length > 0, 40);
             Assert.True(wall.activeInHierarchy);
+            // A silent passage leaves the side objects' colour finite.
+            GameObject.FindWithTag("Music").GetComponent<Music>().SetFilteredSample(new float[1 << 20], 61);
+            host.Wait(0.1f);
+            Assert.True(float.IsFinite(GameObject.FindWithTag("ChangeMaterial").GetComponent<ChangeMaterial>().matLateralV3.color.b));
             host.Command("key Escape");
             host.Wait(0.5f);
             int paused = SideObjects.Length;
