@@ -236,7 +236,7 @@ public class Asteroid : MonoBehaviour
         // This must be captured before ChangeScale zeroes the child, or the regrowth target would
         // be zero.
         initScale2 = _transChild.localScale;
-        Invoke("TransformToInitialScale", (float)3500 / _story.forceTemp);
+        Invoke("TransformToInitialScale", 3500 / _story.forceTemp);
         _collider.gameObject.GetComponent<MeshRenderer>().material = matAsteroidSurprise;
         ChangeScale(new Vector3(0, 0, 0));
     }

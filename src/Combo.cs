@@ -111,7 +111,7 @@ public class Combo : MonoBehaviour {
 
 	void InitInstanceNumberHit()
 	{
-        goInstanceNumberHit = Instantiate(goInstanceHitCombo, Vector3.zero, Quaternion.identity) as GameObject;
+        goInstanceNumberHit = Instantiate(goInstanceHitCombo, Vector3.zero, Quaternion.identity);
 		goInstanceNumberHit.GetComponent<TextMesh>().text=" ";
 		goInstanceNumberHit.transform.parent = GameObject.Find("SCALE").transform;
 		
@@ -179,7 +179,7 @@ public class Combo : MonoBehaviour {
 	void InitInstanceComboName()
 	{
 
-		goInstanceComboName = Instantiate(goInstanceSuperCombo, Vector3.zero, Quaternion.identity) as GameObject;
+		goInstanceComboName = Instantiate(goInstanceSuperCombo, Vector3.zero, Quaternion.identity);
 		goInstanceComboName.GetComponent<TextMesh>().text=string.Empty;
 		goInstanceComboName.transform.parent = GameObject.Find("SCALE").transform;
 		
