@@ -171,10 +171,7 @@ public class Turbulance : MonoBehaviour {
 
     float CalculDistanceAsteroidPlayer(Transform _asteroid)
     {
-        float _DistanceX;
-        _DistanceX = -this.transform.position.x + _asteroid.transform.position.x;
-
-        return _DistanceX;
+        return -this.transform.position.x + _asteroid.transform.position.x;
     }
 
 }
