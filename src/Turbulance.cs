@@ -122,8 +122,8 @@ public class Turbulance : MonoBehaviour {
 
                 if (_player.ReturnModeAsteroid() == 1)
                 {
-                    // Left and down both drive layer 4, right drives layer 3 and up drives layer
-                    // 1.
+                    // Left drives layer 4, right drives layer 3, down drives layer 2 and up drives
+                    // layer 1.
                     _animator.SetLayerWeight(4, _instance.forceMoveAste / 8000);
                 }
                 else
