@@ -10,7 +10,7 @@ public class InstanceAsteoroidOther : MonoBehaviour {
 
 	private InstanciateAsteroid _instanciate;
 
-	private bool canInstanceAsteroidSlower;
+	private bool canInstanceAsteroidOther;
 
 	// Use this for initialization
 	void Start () 
@@ -19,8 +19,8 @@ public class InstanceAsteoroidOther : MonoBehaviour {
 
 		// Spawning stays off until SetCanCallASteroidOther(true) is called. The loop still runs
 		// meanwhile and simply skips spawning.
-		canInstanceAsteroidSlower = false;
-		StartCoroutine (CallInstanceAsteSlower (0.0f));
+		canInstanceAsteroidOther = false;
+		StartCoroutine (CallInstanceAsteroidOther (0.0f));
 	}
 	
 	// Update is called once per frame
@@ -31,7 +31,7 @@ public class InstanceAsteoroidOther : MonoBehaviour {
 
 	public void SetCanCallASteroidOther(bool _bool)
 	{
-		canInstanceAsteroidSlower = _bool;
+		canInstanceAsteroidOther = _bool;
 	}
 
 	/// <summary>
@@ -39,13 +39,13 @@ public class InstanceAsteoroidOther : MonoBehaviour {
 	/// wait is a fresh random value from 5 to 10 seconds, drawn before the check so the wait
 	/// continues even when paused or disabled.
 	/// </summary>
-	IEnumerator CallInstanceAsteSlower(float timeToInstance){
+	IEnumerator CallInstanceAsteroidOther(float timeToInstance){
 
 		yield return new WaitForSeconds (timeToInstance);
 
 		float timeRepeat = Random.Range (5f, 10.0f);
 
-		if (TimeGestion.setTimePause == false && canInstanceAsteroidSlower == true) {
+		if (TimeGestion.setTimePause == false && canInstanceAsteroidOther == true) {
 			
 			// The int overload of Random.Range excludes the upper bound, so r is 0 to 7. That
 			// gives slower 3/8, shield 3/8 and destroyer 2/8.
@@ -62,6 +62,6 @@ public class InstanceAsteoroidOther : MonoBehaviour {
 
 		}
 
-		StartCoroutine (CallInstanceAsteSlower (timeRepeat));
+		StartCoroutine (CallInstanceAsteroidOther (timeRepeat));
 	}
 }
