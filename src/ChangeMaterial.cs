@@ -97,8 +97,7 @@ public class ChangeMaterial: MonoBehaviour
     }
     void ChangeColorLight()
     {
-        Color temp = new Color(Random.Range(0.3f, 0.7f), Random.Range(0.3f, 0.7f), Random.Range(0.3f, 0.7f));
-        directionalLight.color = temp;
+        directionalLight.color = new Color(Random.Range(0.3f, 0.7f), Random.Range(0.3f, 0.7f), Random.Range(0.3f, 0.7f));
         if (!_story.StateLevel2)
         {
             matvisualizer.color = new Color(Random.Range(0.1f, 0.7f), Random.Range(0.1f, 0.7f), Random.Range(0.1f, 0.7f));

@@ -10,8 +10,7 @@ public class SetVisualizer : MonoBehaviour {
 		members[0].SetActive(false);
 		members[1].SetActive(false);
 		// An integer from 0 to 9; its parity picks visualizer 0 or 1 with even odds.
-		int random = Random.Range(0,10);
-		int paireImpaire = random%2;
+		int paireImpaire = Random.Range(0,10)%2;
 		members[paireImpaire].SetActive(true);
 	}
 	
