@@ -2411,9 +2411,9 @@ public class Menu : MonoBehaviour {
 		//put down spectrum
 		music.EnableVisibilityVisualizer (false);
 		GameObject.Find("Story").GetComponent<Combo>().DestroyDisplayCombo();
-		((Camera)Camera.main).GetComponent<AnimationCamera>().AnimatorOutSlower();
-		((Camera)Camera.main).GetComponent<AnimationCamera>().AnimatorOutShield();
-		((Camera)Camera.main).GetComponent<AnimationCamera>().EnableShake(false);
+		Camera.main.GetComponent<AnimationCamera>().AnimatorOutSlower();
+		Camera.main.GetComponent<AnimationCamera>().AnimatorOutShield();
+		Camera.main.GetComponent<AnimationCamera>().EnableShake(false);
 		if(VRmode){
 			//vr "cam2" variable serie de variable pour laisser les ref a 2 camera pleins pot
 			_instance.cam2.GetComponent<AnimationCamera>().AnimatorOutSlower();
@@ -2509,9 +2509,9 @@ public class Menu : MonoBehaviour {
 
 		GameObject.Find ("Story").GetComponent<Combo> ().DestroyDisplayCombo ();
 
-		((Camera)Camera.main).GetComponent<AnimationCamera>().AnimatorOutSlower();
-		((Camera)Camera.main).GetComponent<AnimationCamera>().AnimatorOutShield();
-		((Camera)Camera.main).GetComponent<AnimationCamera>().EnableShake(false);
+		Camera.main.GetComponent<AnimationCamera>().AnimatorOutSlower();
+		Camera.main.GetComponent<AnimationCamera>().AnimatorOutShield();
+		Camera.main.GetComponent<AnimationCamera>().EnableShake(false);
 
 		if (VRmode) {//vr
 			_instance.cam2.GetComponent<AnimationCamera>().AnimatorOutSlower();
@@ -2583,9 +2583,9 @@ public class Menu : MonoBehaviour {
 		}
 		GameObject.Find ("Story").GetComponent<Combo> ().DestroyDisplayCombo ();
 		Debug.Log ("ContinueGame");
-		((Camera)Camera.main).GetComponent<AnimationCamera>().AnimatorOutSlower();
-		((Camera)Camera.main).GetComponent<AnimationCamera>().AnimatorOutShield();
-		((Camera)Camera.main).GetComponent<AnimationCamera>().EnableShake(false);
+		Camera.main.GetComponent<AnimationCamera>().AnimatorOutSlower();
+		Camera.main.GetComponent<AnimationCamera>().AnimatorOutShield();
+		Camera.main.GetComponent<AnimationCamera>().EnableShake(false);
 		if (VRmode) {
 
 			_instance.cam2.GetComponent<AnimationCamera>().AnimatorOutSlower();
