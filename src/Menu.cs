@@ -133,7 +133,7 @@ public class Menu : MonoBehaviour {
 	public Material SkyboxmenuVR;
 	public int modeViewScreenType=0;
 
-	private	int _int=0;
+	private	int spaceKeyCount=0;
 	private MonoBehaviour goFade;
 
 	private string functionFade;
@@ -426,11 +426,11 @@ public class Menu : MonoBehaviour {
 		// The x scale is linear in the aspect ratio. Example: 16:9 portrait gives 1.778, so x is
 		// -2.22*1.778+2.33 ≈ -1.62.
 		Debug.Log ("(Screen.height/Screen.width) "+(float)Screen.height/(float)Screen.width);
-		Vector3 _vector3 = cam2D.transform.localScale;
-		_vector3.x = -2.22f*((float)Screen.height/(float)Screen.width)+2.33f;
-		_vector3.y = 1f;
-		_vector3.z = 1f;
-		cam2D.transform.localScale = _vector3;
+		Vector3 scale = cam2D.transform.localScale;
+		scale.x = -2.22f*((float)Screen.height/(float)Screen.width)+2.33f;
+		scale.y = 1f;
+		scale.z = 1f;
+		cam2D.transform.localScale = scale;
 	}
 
 
@@ -1943,33 +1943,33 @@ public class Menu : MonoBehaviour {
 
 	//convert int score to string for fast traitement
 	private string convertIntToString(float value){
-		string _string = null;
-		_string = ((int)value).ToString ();
+		string digits = null;
+		digits = ((int)value).ToString ();
 
 
 		if (value < 1000) {
 
-			return _string;
+			return digits;
 
 		} else if (value >= 1000 && value < 10000) {
 
-			return (_string[0]+" "+_string[1]+_string[2]+_string[3]);
+			return (digits[0]+" "+digits[1]+digits[2]+digits[3]);
 
 		} else if (value >= 10000 && value < 100000) {
 
-			return (_string[0]+""+_string[1]+" "+_string[2]+_string[3]+_string[4]);
+			return (digits[0]+""+digits[1]+" "+digits[2]+digits[3]+digits[4]);
 
 		} else if (value >= 100000 && value < 1000000) {
 
-			return (_string[0]+""+_string[1]+""+_string[2]+" "+_string[3]+_string[4]+_string[5]);
+			return (digits[0]+""+digits[1]+""+digits[2]+" "+digits[3]+digits[4]+digits[5]);
 
 		} else if (value >= 1000000 && value < 10000000) {
 
-			return (_string[0]+" "+_string[1]+""+_string[2]+""+_string[3]+" "+_string[4]+_string[5]+_string[6]);
+			return (digits[0]+" "+digits[1]+""+digits[2]+""+digits[3]+" "+digits[4]+digits[5]+digits[6]);
 
 		} else if (value >= 10000000 && value < 100000000) {
 
-			return (_string[0]+""+_string[1]+" "+_string[2]+""+_string[3]+""+_string[4]+" "+_string[5]+_string[6]+_string[7]);
+			return (digits[0]+""+digits[1]+" "+digits[2]+""+digits[3]+""+digits[4]+" "+digits[5]+digits[6]+digits[7]);
 		}
 		return "0";
 	}
@@ -2061,7 +2061,7 @@ public class Menu : MonoBehaviour {
 	void Update () {
 
 		if (Input.GetKeyDown (KeyCode.Space)) {
-			_int++;
+			spaceKeyCount++;
 		}
 
 
