@@ -43,8 +43,7 @@ public class ControlModeVR : MonoBehaviour {
 
     public Ray GetRayCamera() {
         Vector3 asScreenPoint = cam3DL.WorldToScreenPoint(Cursor.position);
-        Ray rayAr2 = cam3DL.ScreenPointToRay(asScreenPoint);
-        return rayAr2;
+        return cam3DL.ScreenPointToRay(asScreenPoint);
     }
 
     public void ResetInputPlugGyroY() {
@@ -88,9 +87,9 @@ public class ControlModeVR : MonoBehaviour {
 
         RaycastHit hit;
         Vector3 asScreenPoint = cam3DL.WorldToScreenPoint(Cursor.position);
-        Ray rayAr2 = cam3DL.ScreenPointToRay(asScreenPoint);
+        Ray ray = cam3DL.ScreenPointToRay(asScreenPoint);
 
-        Physics.Raycast(rayAr2, out hit);
+        Physics.Raycast(ray, out hit);
 
         if (hit.transform != null) {
             if ((hit.transform.tag == "Button" || hit.transform.tag == "ItemMusic") && !menu.isPressButton) {
