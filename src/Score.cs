@@ -146,7 +146,7 @@ public class Score : MonoBehaviour {
 		// when the ratio exceeds 0.6.
 		float tempoRatio = (float)Screen.height/(float)Screen.width/ 0.6f;
 		
-		Debug.Log ("(Screen.height/Screen.width) "+ (float)(float)Screen.height/(float)Screen.width);
+		Debug.Log ("(Screen.height/Screen.width) "+ (float)Screen.height/(float)Screen.width);
 		
 		if ((float)Screen.height/(float)Screen.width > 0.6f) {
 			// Only this x, y and z are set below, so the value read from this object's own scale

@@ -1726,7 +1726,7 @@ public class Story : MonoBehaviour
 	
 	private void Step_11() {	//L VERTICAL
 		_stepLevel = StepLevel.step11;
-		InitAsteroid(true, 0f, 0f, 3.8f, 0f, 0, 0, 20, 40, 0, 0, (int)longueurLat);
+		InitAsteroid(true, 0f, 0f, 3.8f, 0f, 0, 0, 20, 40, 0, 0, longueurLat);
 		CallInstanceAsteV(true);
 		EnableAsteroidL();
 		_player.SetModeAsteroid(0);
@@ -1734,7 +1734,7 @@ public class Story : MonoBehaviour
 	
 	private void Step_12() {	//L VERTICAL
 		_stepLevel = StepLevel.step12;
-		InitAsteroid(true, 0f, 0f, 3.8f, 0f, 0, 0, 20, 40, 0, 0, (int)longueurLat);
+		InitAsteroid(true, 0f, 0f, 3.8f, 0f, 0, 0, 20, 40, 0, 0, longueurLat);
 		CallInstanceAsteV(true);
 		EnableAsteroidL();
 		_player.SetModeAsteroid(0);
@@ -1744,7 +1744,7 @@ public class Story : MonoBehaviour
 	
 	private void Step_13() {	//L VERTICAL SUPERSPEED
 		_stepLevel = StepLevel.step13;
-		InitAsteroid(true, 0f, 0f, 7.5f, 0f, 0, 0, 35, 70, 0, 0, (int)longueurLat);
+		InitAsteroid(true, 0f, 0f, 7.5f, 0f, 0, 0, 35, 70, 0, 0, longueurLat);
 		CallInstanceAsteV(false);
 		EnableAsteroidL();
 		EnableSuperSpeedColor();
@@ -1834,7 +1834,7 @@ public class Story : MonoBehaviour
 	
 	private void Step_23() {	//L OBLIQUE
 		_stepLevel = StepLevel.step23;
-		InitAsteroid(true, 0f, 0f, 0f, 16f, 0, 0, 0, 0, 20, 40, (int)longueurLat);
+		InitAsteroid(true, 0f, 0f, 0f, 16f, 0, 0, 0, 0, 20, 40, longueurLat);
 		CallInstanceAsteO();
 		EnableAsteroidL();
 		_player.SetModeAsteroid(2);
@@ -1842,7 +1842,7 @@ public class Story : MonoBehaviour
 	
 	private void Step_24() {	//L OBLIQUE OTHER
 		_stepLevel = StepLevel.step24;
-		InitAsteroid(true, 0f, 0f, 0f, 14f, 0, 0, 0, 0, 20, 35, (int)longueurLat);
+		InitAsteroid(true, 0f, 0f, 0f, 14f, 0, 0, 0, 0, 20, 35, longueurLat);
 		CallInstanceAsteO();
 		EnableAsteroidL();
 		_player.SetModeAsteroid(2);
@@ -1850,7 +1850,7 @@ public class Story : MonoBehaviour
 	
 	private void Step_25() {	//L OBLIQUE SUPERSPEED
 		_stepLevel = StepLevel.step25;
-		InitAsteroid(true, 10f, 0f, 0f, 15f, 0, 0, 0, 0, 25, 40, (int)longueurLat);
+		InitAsteroid(true, 10f, 0f, 0f, 15f, 0, 0, 0, 0, 25, 40, longueurLat);
 		CallInstanceAsteO();
 		EnableAsteroidL();
 		EnableSuperSpeedColor();
