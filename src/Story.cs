@@ -360,8 +360,7 @@ public class Story : MonoBehaviour
 		if (timeInvokeTransitionRandomLevel <= timeForOneLevel) {
 			boolInvokeTransitionRandomLevel = false;
 			if (!isLevelSky) {
-				string stepLevel = "Step_"+level.ToString();
-				SendMessage (stepLevel);
+				SendMessage ("Step_"+level.ToString());
 			} else {
 				SendMessage ("StepSky",levelSky); 
 			}
@@ -1641,8 +1640,7 @@ public class Story : MonoBehaviour
 		CallInstanceAsteV(true);
 		_player.SetModeAsteroid(0);
 		// Values 1 to 9, so about four draws in nine enable surprise asteroids.
-		int rr = Random.Range(1,10);
-		if(rr % 2 == 0)	
+		if(Random.Range(1,10) % 2 == 0)	
 			_instance.AsteroidSurpriseEnabled(100, 400);
 	}
 	
@@ -1651,8 +1649,7 @@ public class Story : MonoBehaviour
 		InitAsteroid(false, 0f, 0f, 0.5f, 0f, 0, 0, 20, 60, 0, 0, longueurInst);
 		CallInstanceAsteV(true);
 		_player.SetModeAsteroid(0);
-		int rr = Random.Range(1,10);
-		if(rr % 2 == 0)	
+		if(Random.Range(1,10) % 2 == 0)	
 			_instance.AsteroidSurpriseEnabled(100, 400);
 	}
 	
@@ -1662,8 +1659,7 @@ public class Story : MonoBehaviour
 		CallInstanceAsteV(true);
 		_player.SetModeAsteroid(0);
 		EnableOtherPostionAsteroid = true;
-		int rr = Random.Range(1,10);
-		if(rr % 2 == 0)	
+		if(Random.Range(1,10) % 2 == 0)	
 			_instance.AsteroidSurpriseEnabled(100, 400);
 	}
 	
