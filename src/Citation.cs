@@ -10,12 +10,12 @@ public class Citation : MonoBehaviour {
         _citattion = new string[10];
         AddCitation();
 
-        int _a = 0;
+        int quoteIndex = 0;
         // Integer Range excludes the upper bound, so the index is 0 to 3, which covers exactly the
         // four filled quotes.
-        _a = UnityEngine.Random.Range(0, 4);
+        quoteIndex = UnityEngine.Random.Range(0, 4);
 
-        this.GetComponent<TextMesh>().text = _citattion[_a];
+        this.GetComponent<TextMesh>().text = _citattion[quoteIndex];
 	}
 
     void AddCitation()
