@@ -29,11 +29,11 @@ public class AdmobPlugin : MonoBehaviour {
             {
                 activityContext = playerClass.GetStatic<AndroidJavaObject>("currentActivity");
             }
-            using (AndroidJavaClass cls_UnityPlayer = new AndroidJavaClass("com.braralin.PluginUnityClassAdmob.PluginUnityClassAdmob"))
+            using (AndroidJavaClass pluginClass = new AndroidJavaClass("com.braralin.PluginUnityClassAdmob.PluginUnityClassAdmob"))
             {
-                if (cls_UnityPlayer != null)
+                if (pluginClass != null)
                 {
-                    plugin = cls_UnityPlayer.CallStatic<AndroidJavaObject>("instance");
+                    plugin = pluginClass.CallStatic<AndroidJavaObject>("instance");
                     // send activity to plugin
                     plugin.Call("setContext", activityContext);
                     plugin.Call("setActivity", activityContext);

@@ -23,8 +23,8 @@ public class PluginAndroidEric : MonoBehaviour {
 			using (AndroidJavaClass playerClass = new AndroidJavaClass ("com.unity3d.player.UnityPlayer")) {
 				activityContext = playerClass.GetStatic<AndroidJavaObject> ("currentActivity");
 			}
-			using (AndroidJavaClass cls_Plugin = new AndroidJavaClass ("com.braralin.PluginUnityClass.PluginUnityClass")) {
-				plugin = cls_Plugin.CallStatic<AndroidJavaObject> ("instance");
+			using (AndroidJavaClass pluginClass = new AndroidJavaClass ("com.braralin.PluginUnityClass.PluginUnityClass")) {
+				plugin = pluginClass.CallStatic<AndroidJavaObject> ("instance");
 				plugin.Call ("setContext", activityContext);
 				plugin.Call ("setActivity", activityContext);
 			}
