@@ -199,7 +199,7 @@ public class DowloadLocalMusic : MonoBehaviour
             // here because the first half belongs to the download step.
             if (count > 500) //for perfomence
             {
-                GoDownloadProgress.transform.localScale = new Vector3((float)i / (float)sampleLenght / 2F + 0.5F, 1, 1);
+                GoDownloadProgress.transform.localScale = new Vector3((float)i / sampleLenght / 2F + 0.5F, 1, 1);
                 count = 0;
                 yield return new WaitForSeconds(0.01F);
             }
@@ -395,7 +395,7 @@ public class DowloadLocalMusic : MonoBehaviour
             {
                 // Refreshes the bar and yields once every 501 windows. The bar fills its second
                 // half here, after the download has filled the first half.
-                GoDownloadProgress.transform.localScale = new Vector3((float)i / (float)cycle / 2F + 0.5F, 1, 1);
+                GoDownloadProgress.transform.localScale = new Vector3((float)i / cycle / 2F + 0.5F, 1, 1);
                 count = 0;
                 yield return new WaitForSeconds(0.01F);
             }
@@ -628,7 +628,7 @@ public class DowloadLocalMusic : MonoBehaviour
         }
         if (!PurchaseEric.statePurchaseVesionProBool)
         {
-            playlistmusic.gameObject.BroadcastMessage("EnableLock", (object)numberLockMusic);
+            playlistmusic.gameObject.BroadcastMessage("EnableLock", numberLockMusic);
         }
     }
 
@@ -762,7 +762,7 @@ public class DowloadLocalMusic : MonoBehaviour
                         go.transform.GetComponent<ItemMusicMP3>().SetItemSelected(true);
                         go.transform.GetComponent<ItemMusicMP3>().DisableIconNewSong();
 
-                        GameObject.FindGameObjectWithTag("Menu").GetComponent<Menu>().SetButtonFx(go.GetComponent<TextMesh>(), 0.05f); ;
+                        GameObject.FindGameObjectWithTag("Menu").GetComponent<Menu>().SetButtonFx(go.GetComponent<TextMesh>(), 0.05f);
 
                         // The offset maps idMusic 4 to 13 onto 1 to 10, the same indices used for
                         // the daily entries in the display.
