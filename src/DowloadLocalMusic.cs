@@ -351,7 +351,6 @@ public class DowloadLocalMusic : MonoBehaviour
         float[] soundStereo = new float[precision * 2];
         float[] clipMono = new float[precision];
         samples = new float[precision];
-        float sampleMono = 0;
         samplesFiltered = new float[cycle];
 
         int count = 0;
@@ -363,8 +362,7 @@ public class DowloadLocalMusic : MonoBehaviour
             //transform in mono
             for (int j = 0; j < precision * 2; j += 2)
             {
-                sampleMono = (soundStereo[j] + soundStereo[j + 1]) / 2;
-                clipMono[j / 2] = sampleMono;
+                clipMono[j / 2] = (soundStereo[j] + soundStereo[j + 1]) / 2;
             }
 
             //filter choice
@@ -444,8 +442,7 @@ public class DowloadLocalMusic : MonoBehaviour
             //transform in mono
             for (int j = 0; j < precision * 2; j += 2)
             {
-                float sampleMono = (soundStereo[j] + soundStereo[j + 1]) / 2;
-                clipMono[j / 2] = sampleMono;
+                clipMono[j / 2] = (soundStereo[j] + soundStereo[j + 1]) / 2;
             }
 
             //filter choice
