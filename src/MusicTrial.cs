@@ -25,14 +25,14 @@ public class MusicTrial : MonoBehaviour
 	float rmsth;
 	float dB;
 
-	JaldaVel solraZo;
+	JaldaVel filter;
 
 	void Start()
 	{	
 		m_SamplesL = new float[m_NumSamples];
 		m_SamplesR = new float[m_NumSamples];
 
-		solraZo = new JaldaVel ();
+		filter = new JaldaVel ();
 
 	}
 
@@ -43,8 +43,8 @@ public class MusicTrial : MonoBehaviour
 		audioSource.GetOutputData(m_SamplesR,1);
 
 
-		m_SamplesLF = solraZo.Filter (m_SamplesL);
-		m_SamplesRF = solraZo.Filter (m_SamplesR);
+		m_SamplesLF = filter.Filter (m_SamplesL);
+		m_SamplesRF = filter.Filter (m_SamplesR);
 
 		sumL = 0;
 		sumR = 0;

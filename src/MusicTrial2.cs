@@ -23,22 +23,22 @@ public class MusicTrial2 : MonoBehaviour
 	float rmsth;
 	float dB;
 
-	JaldaVel solraZo;
+	JaldaVel filter;
 
 	float[] WaveForm;
 
 	void Start()
 	{	
-		solraZo = new JaldaVel ();
+		filter = new JaldaVel ();
 	}
 
 	/// <summary>
 	/// Init must run before visualizerRuning is set, or Update writes into null arrays.
 	/// </summary>
 	public void Init(){
-		WaveForm = new float[1024];
-		m_SamplesLF = new float[1024];
-		m_SamplesRF = new float[1024];
+		WaveForm = new float[m_NumSamples];
+		m_SamplesLF = new float[m_NumSamples];
+		m_SamplesRF = new float[m_NumSamples];
 	}
 
 	void Update()
@@ -54,7 +54,7 @@ public class MusicTrial2 : MonoBehaviour
 			}
 			GameObject.Find ("ButtonAbout (1)").GetComponent<TextMesh> ().text = WaveForm[DorriLia.byteWaveForm.Length/2].ToString();
 
-			m_SamplesLF = solraZo.FilterPlugin (WaveForm);
+			m_SamplesLF = filter.FilterPlugin (WaveForm);
 
 			GameObject.Find ("ButtonAbout (2)").GetComponent<TextMesh> ().text = DorriLia.GetCaptureSizeRange().ToString();
 
