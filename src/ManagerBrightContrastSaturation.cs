@@ -5,14 +5,14 @@ public class ManagerBrightContrastSaturation : MonoBehaviour
 	{
 		// Every value is read from the main camera's filter, so each starting value and blend
 		// input begins at the filter's own setting and the first Update leaves the look unchanged.
-		ManagerBrightContrastSaturation.Brightness = Camera.main.GetComponent<CameraFilterPack_Color_BrightContrastSaturation>().Brightness;
-		ManagerBrightContrastSaturation.Saturation = Camera.main.GetComponent<CameraFilterPack_Color_BrightContrastSaturation>().Saturation;
-		ManagerBrightContrastSaturation.TransitionLevelSkyBrightness = Camera.main.GetComponent<CameraFilterPack_Color_BrightContrastSaturation>().Brightness;
-		ManagerBrightContrastSaturation.CollisionBrightness = Camera.main.GetComponent<CameraFilterPack_Color_BrightContrastSaturation>().Brightness;
-		ManagerBrightContrastSaturation.LevelSaturation = Camera.main.GetComponent<CameraFilterPack_Color_BrightContrastSaturation>().Saturation;
-		ManagerBrightContrastSaturation.initBrightness = Camera.main.GetComponent<CameraFilterPack_Color_BrightContrastSaturation>().Brightness;
-		ManagerBrightContrastSaturation.initSaturation = Camera.main.GetComponent<CameraFilterPack_Color_BrightContrastSaturation>().Saturation;
-		ManagerBrightContrastSaturation.initContrast = Camera.main.GetComponent<CameraFilterPack_Color_BrightContrastSaturation>().Contrast;
+		Brightness = Camera.main.GetComponent<CameraFilterPack_Color_BrightContrastSaturation>().Brightness;
+		Saturation = Camera.main.GetComponent<CameraFilterPack_Color_BrightContrastSaturation>().Saturation;
+		TransitionLevelSkyBrightness = Camera.main.GetComponent<CameraFilterPack_Color_BrightContrastSaturation>().Brightness;
+		CollisionBrightness = Camera.main.GetComponent<CameraFilterPack_Color_BrightContrastSaturation>().Brightness;
+		LevelSaturation = Camera.main.GetComponent<CameraFilterPack_Color_BrightContrastSaturation>().Saturation;
+		initBrightness = Camera.main.GetComponent<CameraFilterPack_Color_BrightContrastSaturation>().Brightness;
+		initSaturation = Camera.main.GetComponent<CameraFilterPack_Color_BrightContrastSaturation>().Saturation;
+		initContrast = Camera.main.GetComponent<CameraFilterPack_Color_BrightContrastSaturation>().Contrast;
 	}
 
 	/// <summary>
@@ -21,25 +21,25 @@ public class ManagerBrightContrastSaturation : MonoBehaviour
 	/// </summary>
 	public static void Reinitialize()
 	{
-		CameraFilterPack_Color_BrightContrastSaturation.ChangeBrightness = ManagerBrightContrastSaturation.initBrightness;
-		CameraFilterPack_Color_BrightContrastSaturation.ChangeSaturation = ManagerBrightContrastSaturation.initSaturation;
-		CameraFilterPack_Color_BrightContrastSaturation.ChangeContrast = ManagerBrightContrastSaturation.initContrast;
-		ManagerBrightContrastSaturation.Brightness = ManagerBrightContrastSaturation.initBrightness;
-		ManagerBrightContrastSaturation.TransitionLevelSkyBrightness = ManagerBrightContrastSaturation.initBrightness;
-		ManagerBrightContrastSaturation.CollisionBrightness = ManagerBrightContrastSaturation.initBrightness;
-		ManagerBrightContrastSaturation.LevelSaturation = ManagerBrightContrastSaturation.initSaturation;
-		ManagerBrightContrastSaturation.Saturation = ManagerBrightContrastSaturation.initSaturation;
+		CameraFilterPack_Color_BrightContrastSaturation.ChangeBrightness = initBrightness;
+		CameraFilterPack_Color_BrightContrastSaturation.ChangeSaturation = initSaturation;
+		CameraFilterPack_Color_BrightContrastSaturation.ChangeContrast = initContrast;
+		Brightness = initBrightness;
+		TransitionLevelSkyBrightness = initBrightness;
+		CollisionBrightness = initBrightness;
+		LevelSaturation = initSaturation;
+		Saturation = initSaturation;
 	}
 
 	public static void EnableSuperSpeedBrightness(bool _bool)
 	{
 		if (_bool)
 		{
-			ManagerBrightContrastSaturation.SuperSpeedBrightness = 0.125f;
+			SuperSpeedBrightness = 0.125f;
 		}
 		else
 		{
-			ManagerBrightContrastSaturation.SuperSpeedBrightness = 0f;
+			SuperSpeedBrightness = 0f;
 		}
 	}
 
@@ -56,12 +56,12 @@ public class ManagerBrightContrastSaturation : MonoBehaviour
 	{
 		// Averaging means each source moves the result by half its own change: sky at 1.2 and
 		// collision at 0.8 give 1.0, so one source alone cannot push brightness to its own value.
-		ManagerBrightContrastSaturation.Brightness = (ManagerBrightContrastSaturation.TransitionLevelSkyBrightness + ManagerBrightContrastSaturation.CollisionBrightness) / 2f;
-		ManagerBrightContrastSaturation.Saturation = ManagerBrightContrastSaturation.LevelSaturation;
+		Brightness = (TransitionLevelSkyBrightness + CollisionBrightness) / 2f;
+		Saturation = LevelSaturation;
 		// The speed boost is added after averaging so it is never halved; with 0.125 on, an
 		// average of 1.0 is sent as 1.125.
-		CameraFilterPack_Color_BrightContrastSaturation.ChangeBrightness = ManagerBrightContrastSaturation.Brightness + ManagerBrightContrastSaturation.SuperSpeedBrightness;
-		CameraFilterPack_Color_BrightContrastSaturation.ChangeSaturation = ManagerBrightContrastSaturation.Saturation;
+		CameraFilterPack_Color_BrightContrastSaturation.ChangeBrightness = Brightness + SuperSpeedBrightness;
+		CameraFilterPack_Color_BrightContrastSaturation.ChangeSaturation = Saturation;
 	}
 
 	public static float Brightness;
